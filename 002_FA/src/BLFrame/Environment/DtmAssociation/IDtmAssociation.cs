@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+
+namespace FA.BLFrame.Environment.DtmAssociation
+{
+    public interface IDtmAssociation
+    {
+        List<DtmDeviceAssociation> GetDtmDeviceAssociations();
+        bool SendUpdatedDtmDeviceAssociation(List<DtmDeviceAssociation> updatedDtmDeviceAssociations);
+        string GetDtmDeviceAssociation(int VendorID, int ModelID, int Revision, ProtocolInfo protocolInfo);
+
+        bool SendUserUpdatedDtmDeviceAssociation(List<FA.BLFrame.DtmAssociation.DtmUserDefinedAssociation> updatedDtmDeviceAssociations);
+    }
+}

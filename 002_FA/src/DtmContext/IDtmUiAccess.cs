@@ -1,0 +1,7 @@
+namespace FA.DtmContext
+{
+    public interface IDtmUiAccess
+    {
+        object GetDtmUi(string invokeId);
+    }
+}
