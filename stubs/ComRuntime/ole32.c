@@ -14,6 +14,7 @@ typedef struct { GUID catid; uint32_t lcid; uint16_t desc[128]; } CATEGORYINFO;
 #define S_FALSE 1
 #define E_FAIL ((HRESULT)0x80004005)
 #define E_NOINTERFACE ((HRESULT)0x80004002)
+#define E_NOTIMPL ((HRESULT)0x80004001)
 #define REGDB_E_CLASSNOTREG ((HRESULT)0x80040154)
 #define CO_E_CLASSSTRING ((HRESULT)0x800401F3)
 #define CAT_E_CATIDNOEXIST ((HRESULT)0x80040160)
@@ -131,7 +132,10 @@ static HRESULT next(Object *o, uint32_t celt, void *rgelt, uint32_t *fetched)
 
 static HRESULT reset(Object *o) { o->pos = 0; return S_OK; }
 
-static const void *const enum_vtbl[] = { query, addref, release, next, reset };
+/* Slots of the interfaces that nothing calls. */
+static HRESULT not_implemented(void) { return E_NOTIMPL; }
+
+static const void *const enum_vtbl[] = { query, addref, release, next, not_implemented, reset };
 
 static Object *create(const void *const *vtbl, const GUID *iid, uint32_t size)
 {
@@ -214,7 +218,7 @@ static HRESULT impl_categories(Object *self, const GUID *clsid, Object **ppenum)
 static HRESULT req_categories(Object *self, const GUID *clsid, Object **ppenum) { return enum_values(clsid, "Required", ppenum); }
 
 /* ICatInformation in the member order of the frame's declaration (ComCat.ICatInformation). */
-static const void *const catinfo_vtbl[] = { query, addref, release, enum_categories, category_desc, classes_of_categories, impl_categories, req_categories };
+static const void *const catinfo_vtbl[] = { query, addref, release, enum_categories, category_desc, classes_of_categories, not_implemented, impl_categories, req_categories };
 
 /* Creates the managed class registered for the CLSID through ComRegistry.ClassActivator, in the caller's Mono domain. */
 static HRESULT activate(const char *assembly, const char *type, const GUID *iid, void **ppv)

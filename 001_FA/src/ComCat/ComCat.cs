@@ -22,6 +22,7 @@ namespace ComCat
     public interface IEnumGUID
     {
         uint Next(uint celt, ref Guid rgelt);
+        void Skip(uint celt);
         void Reset();
     }
 
@@ -32,6 +33,7 @@ namespace ComCat
     public interface IEnumCATEGORYINFO
     {
         uint Next(uint celt, ref CATEGORYINFO rgelt);
+        void Skip(uint celt);
         void Reset();
     }
 
@@ -48,6 +50,9 @@ namespace ComCat
 
         IEnumGUID RemoteEnumClassesOfCategories(uint cImplemented, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0)] Guid[] rgcatidImpl,
                                                 uint cRequired, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 2)] Guid[] rgcatidReq);
+
+        void RemoteIsClassOfCategories(ref Guid rclsid, uint cImplemented, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 1)] Guid[] rgcatidImpl,
+                                       uint cRequired, [MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 3)] Guid[] rgcatidReq);
 
         IEnumGUID EnumImplCategoriesOfClass(ref Guid rclsid);
 
