@@ -6,7 +6,6 @@ using Fdt.Dtm.Functions;
 using Fdt.Deployment;
 
 using FA.ServiceClients;
-using FA.ServiceClients.SupportServices.FrameLoggerService;
 
 namespace FA.DtmContext
 {

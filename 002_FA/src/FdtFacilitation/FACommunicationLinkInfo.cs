@@ -7,9 +7,6 @@ using Fdt.Dtm.Functions;
 using Fdt.Dtm.ProcessImage;
 using Fdt.Frame;
 using Fdt.Frame.Storage;
-using Fdt.Frame.Communication;
-using Fdt.Frame.Configuration;
-using Fdt.Frame.DeviceIdentification;
 using Fdt.Frame.AuditTrail;
 
 using FA.FdtImpl;

@@ -1,6 +1,5 @@
 using Fdt.Dtm;
 using FA.BLFrame.Environment.PersistentData;
-using FA.BLFrame.Services.ErrorHandling;
 
 namespace FA.ServiceClients
 {

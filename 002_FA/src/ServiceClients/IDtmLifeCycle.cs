@@ -1,11 +1,6 @@
 using System.ServiceModel;
 using FA.BLFrame;
-using FA.BLFrame.Environment.Config;
-using FA.DataTypes;
 using FA.BLFrame.Environment.DtmAssociation;
-using FA.BLFrame.Services.BLTaskGroup;
-using FA.BLFrame.Services.BLTaskHandler;
-using FA.BLFrame.Environment.Device;
 using Fdt.Dtm;
 
 namespace FA.ServiceClients

@@ -1,5 +1,4 @@
 using Fdt.Dtm;
-using FA.BLFrame.Services.BLTaskHandler;
 using System;
 using System.IO;
 

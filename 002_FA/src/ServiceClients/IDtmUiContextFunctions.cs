@@ -1,6 +1,5 @@
 using System;
 using System.ServiceModel;
-using FA.BLFrame.Environment.Config;
 using Fdt.Dtm.Functions;
 
 namespace FA.ServiceClients

@@ -1,5 +1,4 @@
 using System;
-using FA.BLFrame.Services.ErrorHandling;
 
 namespace FA.ServiceClients
 {

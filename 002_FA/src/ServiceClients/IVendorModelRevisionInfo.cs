@@ -1,5 +1,4 @@
 using System.ServiceModel;
-using FA.BLFrame.Environment.Config;
 
 namespace FA.ServiceClients
 {

@@ -9,6 +9,6 @@ namespace FA.BLFrame.Environment.DtmAssociation
         bool SendUpdatedDtmDeviceAssociation(List<DtmDeviceAssociation> updatedDtmDeviceAssociations);
         string GetDtmDeviceAssociation(int VendorID, int ModelID, int Revision, ProtocolInfo protocolInfo);
 
-        bool SendUserUpdatedDtmDeviceAssociation(List<FA.BLFrame.DtmAssociation.DtmUserDefinedAssociation> updatedDtmDeviceAssociations);
+        bool SendUserUpdatedDtmDeviceAssociation(List<FA.BLFrame.Environment.DtmAssociation.DtmUserDefinedAssociation> updatedDtmDeviceAssociations);
     }
 }

@@ -2,7 +2,6 @@ using System;
 
 using Fdt.Dtm;
 
-using Fdt.Frame.Configuration;
 namespace FA.BLFrame.Environment.PersistenceHandler
 {
     public interface IPersistenceHandler

@@ -1,6 +1,5 @@
 using System;
 
-using ProductDataAccess;
 
 namespace FA.BLFrame.Environment.ProductIntegration
 {

@@ -1,0 +1,10 @@
+namespace FA.BLFrame.Environment.ProductIntegration
+{
+    public interface IHistoricalDataPersistency { }
+
+    public interface IProjectDataPersistency { }
+
+    public interface IAuditTrailPersistency { }
+
+    public interface ILastKnownDataPersistency { }
+}

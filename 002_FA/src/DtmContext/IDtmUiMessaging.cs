@@ -1,0 +1,4 @@
+namespace FA.DtmContext
+{
+    public interface IDtmUiMessaging { }
+}

@@ -1,0 +1,17 @@
+namespace FA.FdtFacilitation
+{
+    public enum ConnectionType { }
+
+    /// <summary>
+    /// A BL instance known to the frame.
+    /// </summary>
+    public class BLInstanceInfo { }
+
+    /// <summary>
+    /// A parent of a BL instance in the communication topology.
+    /// </summary>
+    public class CommTopologyInfo
+    {
+        public string BLKey { get; set; }
+    }
+}

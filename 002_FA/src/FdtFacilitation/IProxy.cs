@@ -1,0 +1,4 @@
+namespace FA.FdtFacilitation
+{
+    public interface IProxy { }
+}

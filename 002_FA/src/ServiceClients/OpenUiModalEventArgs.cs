@@ -1,0 +1,6 @@
+using System;
+
+namespace FA.ServiceClients
+{
+    public class OpenUiModalEventArgs : EventArgs { }
+}

@@ -1,0 +1,98 @@
+// Stand-in for the FDT 2 .NET DTM datatypes (Fdt.Dtm and below): only the members this repo uses.
+namespace Fdt.Dtm
+{
+    public class TypeInfo { }
+    public class DtmInfo { }
+    public class DeviceStatus { }
+    public class DeviceTypeCheckResult { }
+    public enum DtmCategory { Generic, CommParameterRequired, CommParameterSpecified }
+    public enum OnlineState { Offline, Online }
+    public enum SupportedTransfer { FdtSupportedTransferNONE, FdtSupportedTransferOPT }
+    public enum InstanceDataType { }
+}
+
+namespace Fdt.Dtm.Functions
+{
+    public class FunctionInfo
+    {
+        public FdtList<FunctionItem> FunctionItems { get; set; }
+    }
+
+    public class FunctionItem
+    {
+        public string Label { get; set; }
+        public string Descriptor { get; set; }
+        public bool Hidden { get; set; }
+        public bool Enabled { get; set; }
+    }
+
+    public class ExecutableFunction : FunctionItem
+    {
+        public int FunctionId { get; set; }
+        public ApplicationId? ApplicationId { get; set; }
+    }
+
+    public class UiFunction : ExecutableFunction { }
+    public class FunctionResult { }
+}
+
+namespace Fdt.Dtm.Channels
+{
+    public class CommunicationChannelInfo { }
+}
+
+namespace Fdt.Dtm.Network
+{
+    public class AddressInfo
+    {
+        public FdtList<DeviceAddress> DeviceAddresses { get; set; }
+    }
+
+    public class DeviceAddress
+    {
+        public string Address { get; set; }
+    }
+}
+
+namespace Fdt.Dtm.Comparison
+{
+    public class ComparisonResult
+    {
+        public bool IsDifferent { get; set; }
+        public FdtList<ComparisonDetails> Details { get; set; }
+    }
+
+    public class ComparisonDetails
+    {
+        public string Descriptor { get; set; }
+        public string Label { get; set; }
+        public string ValueInInstanceDataSet { get; set; }
+        public string ValueInReference { get; set; }
+    }
+}
+
+namespace Fdt.Dtm.Reporting
+{
+    public class ReportInfo
+    {
+        public FdtList<ReportItem> AvailableReports { get; set; }
+    }
+
+    public class ReportItem
+    {
+        public string Label { get; set; }
+    }
+}
+
+namespace Fdt.Dtm.DataAccess
+{
+    public class DataInfo { }
+    public class ReadRequest { }
+    public class WriteRequest { }
+    public class ResponseInfo { }
+}
+
+namespace Fdt.Dtm.ProcessImage
+{
+    public class ProcessImageInfo { }
+}
