@@ -7,6 +7,7 @@ namespace Jigfdt.COMInterop
     public interface UCOMIPersistStreamInit
     {
         void Load(UCOMIStream pStm);
+        void Save(UCOMIStream pStm, bool fClearDirty);
         void InitNew();
     }
 
@@ -15,6 +16,7 @@ namespace Jigfdt.COMInterop
     {
         void InitNew();
         void Load(UCOMIPropertyBag pPropBag, UCOMIErrorLog pErrorLog);
+        void Save(UCOMIPropertyBag pPropBag, bool fClearDirty, bool fSaveAllProperties);
     }
 
     [ComImport, Guid("55272A00-42CB-11CE-8135-00AA004BB851"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]

@@ -12,6 +12,7 @@ namespace Jigfdt.Fdt100
         bool Environment(string systemTag, IFdtContainer container);
         string GetFunctions(string operationState);
         bool InitNew(string initXml);
+        bool InvokeFunctionRequest(string invokeId, string functionCall);
         bool PrepareToDelete();
         bool PrepareToRelease();
         bool PrepareToReleaseCommunication();
@@ -37,12 +38,16 @@ namespace Jigfdt.Fdt100
     public interface IDtmParameter
     {
         string GetParameters(string parameterPath);
+        bool SetParameters(string parameterPath, string xmlDocument);
     }
 
-    /// Marks a DTM that transfers parameters online.
+    /// Online parameter transfer; the answers arrive as IDtmEvents.OnUploadFinished / OnDownloadFinished.
     [ComImport, Guid("832E7A9C-040D-45DB-857A-782C8E0460CC"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDtmOnlineParameter
     {
+        bool UploadRequest(string invokeId);
+        bool DownloadRequest(string invokeId);
+        bool CancelAction(string invokeId);
     }
 
     [ComImport, Guid("D8533068-3D2A-4C02-A9E6-12694537262C"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -61,11 +66,15 @@ namespace Jigfdt.Fdt100
     [ComImport, Guid("C20AF6E9-3ECE-4388-923C-686135C4D8A4"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IFdtChannelCollection
     {
+        int Count { get; }
+        IFdtChannel Item(int index);
     }
 
     [ComImport, Guid("9425864B-1C06-488A-9A9E-E8442F7DC1AD"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IFdtChannel
     {
+        string GetChannelPath();
+        string GetChannelParameters(string parameterPath, string protocolId);
     }
 
     [ComImport, Guid("A4815755-29B9-45BA-8F54-C06DBA6A9C18"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
@@ -83,6 +92,10 @@ namespace Jigfdt.Fdt100
     public interface IFdtChannelSubTopology
     {
         bool ScanRequest(string invokeId);
+        bool ValidateAddChild(string childParameter);
+        bool OnAddChild(string childSystemTag);
+        bool OnRemoveChild(string childSystemTag);
+        bool SetChildrenAddresses(string systemTagList);
     }
 
     /// FDT 1.2.1 scan of a channel; the answer arrives as IDtmScanEvents.OnScanResponse.
