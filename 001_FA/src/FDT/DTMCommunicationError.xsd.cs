@@ -1,3 +1,5 @@
+using FDTDataTypesSchema;
+
 namespace FDT {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMCommunicationErrorSchema")]
     [System.Xml.Serialization.XmlRootAttribute("FDT", Namespace="DTMCommunicationErrorSchema", IsNullable=false)]

@@ -1,3 +1,5 @@
+using FDTDataTypesSchema;
+
 namespace FDT {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMDeviceStatusSchema")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="DTMDeviceStatusSchema", IsNullable=false)]

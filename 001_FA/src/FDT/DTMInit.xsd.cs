@@ -1,10 +1,11 @@
-namespace FDT {
+namespace DTMInitSchema {
+    using FDTDataTypesSchema;
     [System.Xml.Serialization.XmlRootAttribute("FDT")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class DTMInitType {
+    public partial class FDT {
         
         private DtmDeviceType dtmDeviceTypeField;
         

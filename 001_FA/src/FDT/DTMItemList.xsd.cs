@@ -1,3 +1,5 @@
+using FDTDataTypesSchema;
+
 namespace FDT {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMItemListSchema")]
     [System.Xml.Serialization.XmlRootAttribute(Namespace="DTMItemListSchema", IsNullable=false)]
@@ -271,5 +273,11 @@ namespace FDT {
                 this.nodeIdField = value;
             }
         }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMItemListSchema")]
+    public enum QualityQualityBits {
     }
 }

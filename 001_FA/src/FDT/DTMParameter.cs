@@ -1,5 +1,6 @@
-namespace FDT {
+namespace DTMParameterSchema {
     using System.Xml.Serialization;
+    using FDTDataTypesSchema;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
@@ -8,7 +9,7 @@ namespace FDT {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMParameterSchema")]
     [System.Xml.Serialization.XmlRootAttribute("FDT", Namespace="DTMParameterSchema", IsNullable=false)]
-    public partial class FDT9 {
+    public partial class FDT {
         
         private DtmDeviceType dtmDeviceTypeField;
         
@@ -16,15 +17,15 @@ namespace FDT {
         
         private string nodeIdField;
         
-        private FDTStorageState storageStateField;
+        private string storageStateField;
         
-        private FDTDataSetState dataSetStateField;
+        private string dataSetStateField;
         
         private bool modifiedInDeviceField;
         
         private bool modifiedInDeviceFieldSpecified;
 
-        public FDT9()
+        public FDT()
         {
             modifiedInDeviceField = false;
         }
@@ -62,7 +63,7 @@ namespace FDT {
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="FDTDataTypesSchema")]
-        public FDTStorageState storageState
+        public string storageState
         {
             get {
                 return this.storageStateField;
@@ -73,7 +74,7 @@ namespace FDT {
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="FDTDataTypesSchema")]
-        public FDTDataSetState dataSetState
+        public string dataSetState
         {
             get {
                 return this.dataSetStateField;

@@ -1,5 +1,6 @@
-namespace FDT {
+namespace DTMStateSchema {
     using System.Xml.Serialization;
+    using FDTDataTypesSchema;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
@@ -12,7 +13,7 @@ namespace FDT {
         
         private string nodeIdField;
         
-        private PreviousStateDtmStateMachine dtmStateMachineField;
+        private DtmStateMachine dtmStateMachineField;
 
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="FDTDataTypesSchema", DataType="ID")]
         public string nodeId {
@@ -25,7 +26,7 @@ namespace FDT {
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="FDTDataTypesSchema")]
-        public PreviousStateDtmStateMachine dtmStateMachine {
+        public DtmStateMachine dtmStateMachine {
             get {
                 return this.dtmStateMachineField;
             }
@@ -45,7 +46,7 @@ namespace FDT {
         
         private string nodeIdField;
         
-        private PreviousStateDtmStateMachine dtmStateMachineField;
+        private DtmStateMachine dtmStateMachineField;
         
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="FDTDataTypesSchema", DataType="ID")]
         public string nodeId {
@@ -58,7 +59,7 @@ namespace FDT {
         }
         
         [System.Xml.Serialization.XmlAttributeAttribute(Form=System.Xml.Schema.XmlSchemaForm.Qualified, Namespace="FDTDataTypesSchema")]
-        public PreviousStateDtmStateMachine dtmStateMachine {
+        public DtmStateMachine dtmStateMachine {
             get {
                 return this.dtmStateMachineField;
             }

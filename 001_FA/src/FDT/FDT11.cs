@@ -1,4 +1,4 @@
-namespace FDT {
+namespace DTMStateSchema {
     using System.Xml.Serialization;
     
     
@@ -8,7 +8,7 @@ namespace FDT {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMStateSchema")]
     [System.Xml.Serialization.XmlRootAttribute("FDT", Namespace="DTMStateSchema", IsNullable=false)]
-    public partial class FDT11 {
+    public partial class FDT {
         
         private DtmStateTransition dtmStateTransitionField;
         

@@ -1,3 +1,5 @@
+using FDTDataTypesSchema;
+
 namespace FDT
 {
     

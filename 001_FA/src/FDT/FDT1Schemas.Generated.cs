@@ -369,18 +369,6 @@ namespace FDT {
     /// <remarks/>
     [System.SerializableAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    public enum CommunicationTypeEntryCommunicationType {
-        
-        /// <remarks/>
-        supported,
-        
-        /// <remarks/>
-        @required,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMOnlineCompareSchema")]
     public enum CompareResultStatusFlag {
         
@@ -414,22 +402,6 @@ namespace FDT {
         
         /// <remarks/>
         dtmSpecificError,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTDataTypesSchema")]
-    public enum DeviceIconDeviceGraphicState {
-        
-        /// <remarks/>
-        device,
-        
-        /// <remarks/>
-        diagnosis,
-        
-        /// <remarks/>
-        oem,
     }
     
     /// <remarks/>
@@ -573,128 +545,6 @@ namespace FDT {
     
     /// <remarks/>
     [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    public enum FDTUserMessageMessageButtons {
-        
-        /// <remarks/>
-        buttonsAbortRetryIgnore,
-        
-        /// <remarks/>
-        buttonsOk,
-        
-        /// <remarks/>
-        buttonsOkCancel,
-        
-        /// <remarks/>
-        buttonsRetryCancel,
-        
-        /// <remarks/>
-        buttonsYesNo,
-        
-        /// <remarks/>
-        buttonsYesNoCancel,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    public enum FDTUserMessageMessageDefault {
-        
-        /// <remarks/>
-        buttonAbort,
-        
-        /// <remarks/>
-        buttonRetry,
-        
-        /// <remarks/>
-        buttonIgnore,
-        
-        /// <remarks/>
-        buttonOk,
-        
-        /// <remarks/>
-        buttonCancel,
-        
-        /// <remarks/>
-        buttonYes,
-        
-        /// <remarks/>
-        buttonNo,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
-    public enum FDTUserMessageMessageType {
-        
-        /// <remarks/>
-        messageExclamation,
-        
-        /// <remarks/>
-        messageInformation,
-        
-        /// <remarks/>
-        messageQuestion,
-        
-        /// <remarks/>
-        messageStop,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    public enum FDTUserMessageResultMessage {
-        
-        /// <remarks/>
-        nobutton,
-        
-        /// <remarks/>
-        buttonAbort,
-        
-        /// <remarks/>
-        buttonRetry,
-        
-        /// <remarks/>
-        buttonIgnore,
-        
-        /// <remarks/>
-        buttonOk,
-        
-        /// <remarks/>
-        buttonCancel,
-        
-        /// <remarks/>
-        buttonYes,
-        
-        /// <remarks/>
-        buttonNo,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    public enum FDTUserMessageResultStatus {
-        
-        /// <remarks/>
-        notSupported,
-        
-        /// <remarks/>
-        denied,
-        
-        /// <remarks/>
-        systemResponse,
-        
-        /// <remarks/>
-        ok,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="DTMItemListSchema")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     public enum ItemErrorDescriptionItemErrorDescription {
@@ -801,25 +651,6 @@ namespace FDT {
         
         /// <remarks/>
         others,
-    }
-    
-    /// <remarks/>
-    [System.SerializableAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTDataTypesSchema")]
-    public enum PreviousStateDtmStateMachine {
-        
-        /// <remarks/>
-        communicationSet,
-        
-        /// <remarks/>
-        goingOnline,
-        
-        /// <remarks/>
-        goingOffline,
-        
-        /// <remarks/>
-        online,
     }
     
     /// <remarks/>

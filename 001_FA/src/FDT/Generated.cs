@@ -1,3 +1,5 @@
+using FDTDataTypesSchema;
+
 #pragma warning disable 1591
 
 namespace FDT {
@@ -618,7 +620,7 @@ namespace FDT {
         
         private CommunicationData communicationDataField;
         
-        private Status statusField;
+        private FDTHARTCommunicationStatus statusField;
         
         private string nodeIdField;
         
@@ -642,7 +644,7 @@ namespace FDT {
         }
         
         /// <remarks/>
-        public Status Status {
+        public FDTHARTCommunicationStatus Status {
             get {
                 return this.statusField;
             }

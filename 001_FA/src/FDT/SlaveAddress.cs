@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-namespace FDT
+namespace DTMParameterSchema
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]

@@ -1,4 +1,4 @@
-namespace FDT
+namespace FDTTopologyScanRequestSchema
 {
     
     
@@ -143,7 +143,7 @@ namespace FDT
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTTopologyScanRequestSchema")]
     [System.Xml.Serialization.XmlRootAttribute("FDT", Namespace="FDTTopologyScanRequestSchema", IsNullable=false)]
-    public partial class FDT21 {
+    public partial class FDT {
         
         private BusAddressRanges busAddressRangesField;
         
@@ -181,5 +181,14 @@ namespace FDT
                 this.nodeIdField = value;
             }
         }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTTopologyScanRequestSchema")]
+    public enum ScanModeScanMode {
+        
+        /// <remarks/>
+        address,
     }
 }

@@ -1,5 +1,6 @@
-namespace FDT
+namespace FDTUserMessage
 {
+    using FDTDataTypesSchema;
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
     [System.SerializableAttribute()]
@@ -235,7 +236,7 @@ namespace FDT
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
     [System.Xml.Serialization.XmlRootAttribute("FDT", Namespace="FDTUserMessageSchema", IsNullable=false)]
-    public partial class FDT23 {
+    public partial class FDT {
         
         private FDTUserMessage fDTUserMessageField;
         
@@ -261,5 +262,152 @@ namespace FDT
                 this.nodeIdField = value;
             }
         }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    public enum FDTUserMessageMessageButtons {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonsAbortRetryIgnore")]
+        abortRetryIgnore,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonsOk")]
+        ok,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonsOkCancel")]
+        okCancel,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonsRetryCancel")]
+        retryCancel,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonsYesNo")]
+        yesNo,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonsYesNoCancel")]
+        yesNoCancel,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    public enum FDTUserMessageMessageDefault {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonAbort")]
+        abort,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonRetry")]
+        retry,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonIgnore")]
+        ignore,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonOk")]
+        ok,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonCancel")]
+        cancel,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonYes")]
+        yes,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonNo")]
+        no,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
+    public enum FDTUserMessageMessageType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("messageExclamation")]
+        warning,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("messageInformation")]
+        information,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("messageQuestion")]
+        question,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("messageStop")]
+        error,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    public enum FDTUserMessageResultMessage {
+        
+        /// <remarks/>
+        nobutton,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonAbort")]
+        abort,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonRetry")]
+        retry,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonIgnore")]
+        ignore,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonOk")]
+        ok,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonCancel")]
+        cancel,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonYes")]
+        yes,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("buttonNo")]
+        no,
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="FDTUserMessageSchema")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.1432")]
+    public enum FDTUserMessageResultStatus {
+        
+        /// <remarks/>
+        notSupported,
+        
+        /// <remarks/>
+        denied,
+        
+        /// <remarks/>
+        systemResponse,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("ok")]
+        executed,
     }
 }

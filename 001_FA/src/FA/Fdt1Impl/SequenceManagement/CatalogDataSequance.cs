@@ -18,8 +18,6 @@ using FA.FrameCommon.SequenceManagement;
 using FA.FdtImpl.Environment;
 using FA.FdtImpl.Environment.CatalogManagement;
 using Fdt.Datatypes.Hart;
-using FDT.Datatypes.Hart;
-using FDT.Datatypes.Hart.BASIC;
 using FA.Fdt1Impl.CommonUtility;
 using FA.FDTCatalogHelper.CatalogData.FDT1;
 using FDT;

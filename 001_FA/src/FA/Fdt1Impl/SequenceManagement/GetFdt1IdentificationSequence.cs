@@ -10,7 +10,6 @@ using FA.FdtImpl.Information;
 using Logging;
 using ResourceLibrary.DTMWorks;
 using System.Windows;
-using FDT.Datatypes.Hart.DTVariables;
 
 namespace FA.Fdt1Impl.SequenceManagement
 {

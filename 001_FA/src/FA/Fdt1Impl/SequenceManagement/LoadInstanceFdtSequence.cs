@@ -12,7 +12,6 @@ using FA.FdtImpl.SettingsManagement;
 using FA.FrameCommon.SequenceManagement;
 using Fdt;
 using Fdt.Frame;
-using FDT.Datatypes.Hart.BASIC;
 using Jigfdt.Fdt100;
 using Logging;
 using System;

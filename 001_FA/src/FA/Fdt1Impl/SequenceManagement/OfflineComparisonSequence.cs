@@ -24,7 +24,6 @@ using Fdt.Transformers;
 using Fdt.Transformers.DataSetFormatManagement;
 using Fdt.Interfaces;
 using FDT;
-using FDT.Datatypes.Hart.Base;
 
 
 using FA.FdtImpl.SequenceManagement;
@@ -44,14 +43,9 @@ using FA.FdtImpl.Reliability;
 using FA.FdtFacilitation.Utility;
 using FA.Fdt1Impl.Environment;
 
-using Fdt_Datatypes.Hart.Base;
-using FDT.Datatypes.Hart;
 
-using FDT.Datatypes.Hart.BASIC;
 using YFdtHart1Dtm.Fdt.SequenceManagement;
-using FdtDatatypes.StructureTypes;
 // For DOC
-using DIA_BASIC;
 using Fdt.Dtm.Comparison;
 
 namespace FA.Fdt1Impl.SequenceManagement

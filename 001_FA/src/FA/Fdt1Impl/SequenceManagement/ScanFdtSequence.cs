@@ -48,7 +48,6 @@ namespace FA.Fdt1Impl.SequenceManagement
     using Suppe;
     using XMLSchemaToObject;
     using FDT;
-    using FDT.Datatypes;
     using Jigfdt.Fdt100;
     using YUDTMSupport;
     using Welbetor.ResourceLibrary.DTMWorks;

@@ -8,7 +8,6 @@ using Logging;
 using FA.FdtImpl;
 using Fdt.Dtm.Comparison;
 using System.ServiceModel;
-using FDT.Datatypes;
 
 namespace FA.Fdt1Impl.Services
 {
