@@ -5,7 +5,10 @@ namespace FA.FdtFacilitation
     /// <summary>
     /// A BL instance known to the frame.
     /// </summary>
-    public class BLInstanceInfo { }
+    public class BLInstanceInfo
+    {
+        public string BLKey { get; set; }
+    }
 
     /// <summary>
     /// A parent of a BL instance in the communication topology.
