@@ -38,6 +38,14 @@ namespace FA
 
         public string ChannelId { get; set; }
         public int NodeAddress { get; set; }
+
+        /// <summary>
+        /// The node address, as a device address is shown.
+        /// </summary>
+        public override string ToString()
+        {
+            return NodeAddress.ToString();
+        }
     }
 
     /// <summary>

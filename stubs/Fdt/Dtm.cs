@@ -9,6 +9,15 @@ namespace Fdt.Dtm
     public enum OnlineState { Offline, Online }
     public enum SupportedTransfer { FdtSupportedTransferNONE, FdtSupportedTransferOPT }
     public enum InstanceDataType { }
+
+    public class Document
+    {
+        public enum DocumentClassification { Documentation }
+
+        public string Label { get; set; }
+        public System.Uri PathOrUrl { get; set; }
+        public DocumentClassification Classification { get; set; }
+    }
 }
 
 namespace Fdt.Dtm.Functions
@@ -33,6 +42,23 @@ namespace Fdt.Dtm.Functions
     }
 
     public class UiFunction : ExecutableFunction { }
+    public class CommandFunction : ExecutableFunction { }
+    public class FunctionSeparator : FunctionItem { }
+
+    public class FunctionGroup : FunctionItem
+    {
+        public FdtList<FunctionItem> FunctionItems { get; set; }
+    }
+
+    public class ModuleFunctionGroup : FunctionGroup
+    {
+        public string ModuleId { get; set; }
+    }
+
+    public class DocumentFunction : FunctionItem
+    {
+        public Document Document { get; set; }
+    }
     public class FunctionResult { }
 }
 
@@ -50,7 +76,20 @@ namespace Fdt.Dtm.Network
 
     public class DeviceAddress
     {
-        public string Address { get; set; }
+        public string Address { get; protected set; }
+    }
+
+    public class DeviceAddress<T> : DeviceAddress
+    {
+        public DeviceAddress(int index, T address)
+        {
+            Index = index;
+            Value = address;
+            Address = address.ToString();
+        }
+
+        public int Index { get; set; }
+        public T Value { get; set; }
     }
 }
 
@@ -81,6 +120,13 @@ namespace Fdt.Dtm.Reporting
     public class ReportItem
     {
         public string Label { get; set; }
+        public string Description { get; set; }
+        public int ReportId { get; set; }
+    }
+
+    public class ExecutableReport : ReportItem
+    {
+        public int LinkedFunctionId { get; set; }
     }
 }
 

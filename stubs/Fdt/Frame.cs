@@ -21,7 +21,10 @@ namespace Fdt.Frame
         public FdtList<TopologyNode> TopologyNodes { get; set; }
     }
 
-    public class SiblingTopologyNodes { }
+    public class SiblingTopologyNodes
+    {
+        public FdtList<TopologyNode> TopologyNodes { get; set; }
+    }
 }
 
 namespace Fdt.Frame.Storage
@@ -31,5 +34,32 @@ namespace Fdt.Frame.Storage
 
 namespace Fdt.Frame.AuditTrail
 {
-    public class AuditTrailNotification { }
+    public class AuditTrailNotification
+    {
+        public string Descriptor { get; set; }
+    }
+
+    public class FunctionStartNotification : AuditTrailNotification
+    {
+        public string Name { get; set; }
+    }
+
+    public class GeneralNotification : AuditTrailNotification
+    {
+        public string Message { get; set; }
+    }
+
+    public class ParameterChangeNotification : AuditTrailNotification
+    {
+        public ParameterDescription BeforeChange { get; set; }
+        public ParameterDescription AfterChange { get; set; }
+    }
+
+    public class ParameterDescription
+    {
+        public string Name { get; set; }
+        public string Value { get; set; }
+        public string Unit { get; set; }
+        public string Descriptor { get; set; }
+    }
 }

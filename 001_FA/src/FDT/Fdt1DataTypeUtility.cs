@@ -12,8 +12,13 @@ namespace FDT
     {
         public static string SerializeToXml<T>(T data)
         {
+            return SerializeToXml(typeof(T), data);
+        }
+
+        public static string SerializeToXml(System.Type type, object data)
+        {
             StringWriter writer = new StringWriter();
-            new XmlSerializer(typeof(T)).Serialize(writer, data);
+            new XmlSerializer(type).Serialize(writer, data);
             return Regex.Replace(writer.ToString(), "xmlns(:\\w+)?=\"(\\w+?)(\\.xml)?\"", "xmlns$1=\"x-schema:$2.xml\"");
         }
 

@@ -7,11 +7,9 @@ namespace FA.Fdt1Impl.CommonUtility
     using Fdt;
     using Fdt.Dtm.Functions;
     using Fdt.Dtm.Reporting;
-    using FA.CommonUtil;
-    using FA.FrameCommon.Data;
-    using FA.FrameCommon.Utility;
     using Logging;
     using Welbetor.Fa.Config.Utility;
+using FA.FrameCommon.Utility;
 
     /// <summary>
     ///  converts functions component of DTM catalogue parser complaint xml to respective FDT objects

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Fdt;
-using Fdt.Dtm.Network.Hart;
-using FA.Exceptions;
 using Fdt.Communication;
-using Fdt.Communication.Hart;
 using Logging;
-using Fdt.Environment;
-using FA.Fdt1Impl.Communication;
 using FA.Fdt1Impl.Environment;
-using FA.Fdt1Impl.Environment.CommandSchema;
-using FA.CommonUtil.Globals.Constants;
+using Fdt.Dtm.Network.Hart;
+using Fdt.Communication.Hart;
 using FA.CommonUtil.Utility;
 namespace FA.Fdt1Impl.CommonUtility
 {
@@ -84,15 +79,15 @@ namespace FA.Fdt1Impl.CommonUtility
         public static string GenerateSupportedProtocolsXml(List<string> supportedProtocols)
         {
             FDT.DTMProtocolsType outputXmlObject = new FDT.DTMProtocolsType();
-            FDT.BusCategories busCategories = new FDT.BusCategories();
+            FDTDataTypesSchema.BusCategories busCategories = new FDTDataTypesSchema.BusCategories();
 
-            List<FDT.BusCategory> lstBusCategory = new List<FDT.BusCategory>();
+            List<FDTDataTypesSchema.BusCategory> lstBusCategory = new List<FDTDataTypesSchema.BusCategory>();
 
             if (supportedProtocols != null)
             {
                 foreach (string protocol in supportedProtocols)
                 {
-                    lstBusCategory.Add(new FDT.BusCategory { busCategory = protocol });
+                    lstBusCategory.Add(new FDTDataTypesSchema.BusCategory { busCategory = protocol });
                 }
             }
 

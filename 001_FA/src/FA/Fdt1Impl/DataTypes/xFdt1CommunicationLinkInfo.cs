@@ -1,5 +1,4 @@
 using FA.FdtImpl;
-using Fdt.Datatypes;
 
 namespace FA.Fdt1Impl.DataTypes
 {

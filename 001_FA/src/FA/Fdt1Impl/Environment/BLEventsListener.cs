@@ -81,7 +81,7 @@ namespace FA.Fdt1Impl.Environment
                    }
         }
 
-        private Fdt.Dtm.Network.AddressInfo GetAddressInfoFromTransformer(string currentXML, string protocol)
+        internal Fdt.Dtm.Network.AddressInfo GetAddressInfoFromTransformer(string currentXML, string protocol)
         {
             Fdt.Dtm.Network.AddressInfo addressInfo = null;
             Guid protocolGuid = Guid.Empty;

@@ -1,11 +1,8 @@
 using System;
 using System.Runtime.Serialization;
 using Fdt.Frame;
-using FA.FdtImpl.CatalogManagement;
 using FA.FdtImpl.Environment;
 using FA.FdtImpl.Environment.FrameObjectManagement;
-using FA.FdtImpl.Exceptions;
-using FA.FdtImpl.Utility;
 using Fdt.Dtm.Functions;
 using System.Windows;
 
@@ -46,7 +43,7 @@ namespace FA.Fdt1Impl.Environment
 
         private string GetBLKeyFromDtmSystemTag(Guid dtmSystemTag)
         {
-            IDtmSystemTagMap map = (mEnv as Fdt1ServiceProvider).DtmSystemTagMap;
+            IDtmSystemTagMapping map = (mEnv as Fdt1ServiceProvider).DtmSystemTagMap;
             string BLKey = map.GetBLKeyFromDtmSystemTag(dtmSystemTag);
             return BLKey;
         }

@@ -1,9 +1,6 @@
 using System;
-using FA.FdtImpl.CatalogManagement;
 using FA.FdtImpl.Environment;
 using FA.FdtImpl.Environment.FrameObjectManagement;
-using FA.FdtImpl.Exceptions;
-using FA.FdtImpl.Utility;
 using Fdt.Dtm.Functions;
 using System.Windows;
 
@@ -325,7 +322,7 @@ namespace FA.Fdt1Impl.Environment
 
         private string GetBLKeyFromDtmSystemTag(Guid dtmSystemTag)
         {
-            IDtmSystemTagMap map = (mEnv as Fdt1ServiceProvider).DtmSystemTagMap;
+            IDtmSystemTagMapping map = (mEnv as Fdt1ServiceProvider).DtmSystemTagMap;
             string BLKey = map.GetBLKeyFromDtmSystemTag(dtmSystemTag);
             return BLKey;
         }

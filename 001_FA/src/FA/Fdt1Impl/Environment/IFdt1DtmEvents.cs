@@ -1,7 +1,6 @@
 using System;
 using Fdt;
 using Fdt.Dtm;
-using Fdt.Transformers;
 
 namespace FA.Fdt1Impl.Environment
 {

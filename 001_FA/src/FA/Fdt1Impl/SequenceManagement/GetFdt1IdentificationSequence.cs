@@ -1,14 +1,9 @@
 using System;
-using FA.Exceptions;
 using FA.FrameCommon.SequenceManagement;
 using Jigfdt.Fdt100;
 using FA.FdtImpl.Environment;
 using FA.FdtImpl;
-using FA.CommonUtil;
-using FA.DataTypes;
-using FA.FdtImpl.Information;
 using Logging;
-using ResourceLibrary.DTMWorks;
 using System.Windows;
 
 namespace FA.Fdt1Impl.SequenceManagement

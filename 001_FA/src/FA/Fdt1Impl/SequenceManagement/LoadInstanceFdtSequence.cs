@@ -1,4 +1,3 @@
-using FA.Exceptions;
 using FA.Fdt1Impl.CommonUtility;
 using FA.Fdt1Impl.DataTypes;
 using FA.Fdt1Impl.Environment;
@@ -8,7 +7,6 @@ using FA.FdtImpl;
 using FA.FdtImpl.Environment;
 using FA.FdtImpl.Environment.BLManagement;
 using FA.FdtImpl.Environment.FrameObjectManagement;
-using FA.FdtImpl.SettingsManagement;
 using FA.FrameCommon.SequenceManagement;
 using Fdt;
 using Fdt.Frame;

@@ -13,38 +13,18 @@ using FA;
 using FA.FdtImpl;
 using Jigfdt.Fdt100;
 using FA.FrameCommon.SequenceManagement;
-using FA.FdtImpl.DataStore.DataTypes;
-using FA.FdtFacilitation.DataStore;
 using FA.FdtImpl.Environment;
-using FA.CommonUtil;
 
 //FDT1.2
 using Fdt;
-using Fdt.Transformers;
-using Fdt.Transformers.DataSetFormatManagement;
-using Fdt.Interfaces;
 using FDT;
 
 
-using FA.FdtImpl.SequenceManagement;
 using FA.FdtFacilitation;
-using FA.FdtFacilitation.Environment;
 using FA.FdtFacilitation.Exceptions;
-using FA.FdtImpl.DataStore;
-using FA.FdtImpl.DataStore.Exceptions;
-using FA.FdtImpl.DataStore.Persistence.DataSetGroup;
-using FA.FdtImpl.DataStore.Serialization.Serializers.DataSetGroup;
-using FA.FdtImpl.DataStore.Serialization.XmlSchemas.DataSetGroup;
-using FA.FdtImpl.Environment.PluginManagement;
-using FA.FdtImpl.Interface;
-using FA.FdtImpl.MessageProcessing;
-using FA.FdtImpl.MessageProcessing.Exceptions;
-using FA.FdtImpl.Reliability;
-using FA.FdtFacilitation.Utility;
 using FA.Fdt1Impl.Environment;
 
 
-using YFdtHart1Dtm.Fdt.SequenceManagement;
 // For DOC
 using Fdt.Dtm.Comparison;
 

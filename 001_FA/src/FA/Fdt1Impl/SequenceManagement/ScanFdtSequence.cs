@@ -13,46 +13,19 @@ namespace FA.Fdt1Impl.SequenceManagement
     using System.Xml.Xsl;
     using System.IO;
     using Welbetor.Fa.Config.Utility;
-    using FA.CatalogHelperInterfaces;
-    using FA.FdtFacilitation.ConfigHandling;
-    using FA.CommonUtil;
-    using FA.CommonUtil.Utility;
-    using FA.DataTypes;
-    using FA.Exceptions;
     using FA.FdtImpl;
     using FA.FdtImpl.Environment;
-    using FA.Fdt1Impl.ConfigHandling;
     using FA.Fdt1Impl.Environment;
-    using FA.Fdt1Impl.CommunicationProtocolHandlers;
-    using FA.Fdt1Impl.Verification;
     using FA.FdtFacilitation;
-    using FA.FdtFacilitation.ChannelLocking;
-    using FA.FdtFacilitation.CommunicationProtocolHandlers;
-    using FA.FdtFacilitation.Environment;
-    using FA.FdtFacilitation.EventSubscription;
-    using FA.FdtFacilitation.SequenceManagement;
-    using FA.FdtFacilitation.Storage.ProjectFileStorage;
     using FA.FrameCommon;
-    using FA.FrameCommon.Common;
-    using FA.FrameCommon.Popups;
     using FA.FrameCommon.SequenceManagement;
-    using FA.FrameCommon.DataTypes;
-    using FA.FrameCommon.Views;
-    using FA.FrameCommon.Utility.ProcessLoad;
-    using FA.FrameCommon.ApplicationManager;
-    using FA.FrameCommon.Presenters;
-    using FA.FrameCommon.Utility;
     using Fdt.Dtm.Network;
     using Fdt.Dtm;
-    using Fdt.Dtm.Security;
-    using Suppe;
-    using XMLSchemaToObject;
     using FDT;
     using Jigfdt.Fdt100;
-    using YUDTMSupport;
-    using Welbetor.ResourceLibrary.DTMWorks;
-    using Welbetor.ResourceLibrary.DTMWorks.Properties;
     using Logging;
+using FA.CommonUtil.Utility;
+using Welbetor.ResourceLibrary.DTMWorks.Properties;
     #endregion
 
     /// <summary>

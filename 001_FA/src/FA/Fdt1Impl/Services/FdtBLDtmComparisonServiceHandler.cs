@@ -3,7 +3,6 @@ using FA.FdtImpl.Services;
 using FA.FdtImpl.Environment;
 using FA.FrameCommon.SequenceManagement;
 using FA.Fdt1Impl.SequenceManagement;
-using FA.CommonUtil;
 using Logging;
 using FA.FdtImpl;
 using Fdt.Dtm.Comparison;

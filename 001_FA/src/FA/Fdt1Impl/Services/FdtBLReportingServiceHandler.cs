@@ -1,7 +1,6 @@
 using System;
 using Logging;
 
-using FA.CommonUtil;
 using FA.FrameCommon.SequenceManagement;
 using FA.FdtImpl.Environment;
 using FA.FdtImpl.Services;

@@ -6,7 +6,6 @@ using FA.FrameCommon.SequenceManagement;
 using Logging;
 using System;
 using System.Collections.Generic;
-using FA.CommonUtil;
 
 namespace FA.Fdt1Impl.Services
 {

@@ -59,6 +59,15 @@ namespace FA.Fdt1Impl.Services
             return dtm;
         }
 
+        /// <summary>
+        /// Runs a sequence to its end: returns its result or throws the exception of its work.
+        /// </summary>
+        protected object RunSequence(Sequence sequence)
+        {
+            SequenceManager.BeginSequence(sequence.SequenceId, null, null);
+            return SequenceManager.EndSequenceWithResult(sequence.SequenceId);
+        }
+
         protected IDtm2 GetDtm2(String strBLKey)
         {
             Guid systemTag = GetDtmSystemTag(strBLKey);

@@ -18,6 +18,34 @@ namespace FA.Fdt1Impl.Environment.BLManagement
             channelMap = new Dictionary<string, StandardHelpers.IFdtChannel>();           
         }
 
+        /// <summary>
+        /// Gets the DTM's channel whose channel path names the channel id (or is the channel id).
+        /// </summary>
+        public object GetCommunicationChannel(Guid systemTag, string channelId)
+        {
+            StandardHelpers.IFdtChannel channel;
+            lock (channelMap)
+            {
+                if (!channelMap.TryGetValue(channelId, out channel))
+                {
+                    for (int index = 0; index < mChannels.Count && channel == null; index++)
+                    {
+                        string channelPath = mChannels.Item(index).GetChannelPath();
+                        if (channelPath == channelId || CommonUtility.Utility.GetChannelRefFromChannelPath(channelPath) == channelId)
+                        {
+                            channel = mChannels.Item(index);
+                            channelMap.Add(channelId, channel);
+                        }
+                    }
+                }
+            }
+            if (channel == null)
+            {
+                throw new FAException(string.Format("Channel {0} not found for system tag {1}", channelId, systemTag));
+            }
+            return channel;
+        }
+
         public void Dispose()
         {
 

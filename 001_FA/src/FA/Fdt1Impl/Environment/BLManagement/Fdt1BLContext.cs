@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
-using Fdt.Datatypes;
 using Fdt.Dtm;
-using FA.DataTypes;
 using FA.FdtImpl.Environment.BLManagement ;
 using FA.FdtImpl.Environment.FrameObjectManagement;
 using Jigfdt.Fdt100;

@@ -3,29 +3,10 @@ using System.Linq;
 using System.Windows;
 using System.Xml.Serialization;
 using Fdt;
-using Fdt.Id;
-using Fdt.Data;
-using Fdt.DataTypes.BaseTypes;
-using Fdt.DataTypes.EDDLTypes;
-using Fdt.DataTypes.EDDLUIService;
-using Fdt.Electronic;
-using Fdt.Exceptions.CommandExceptions;
-using Fdt.Exceptions.FdtExceptions;
 using Fdt.Frame;
 using Fdt.Frame.AuditTrail;
-using Fdt.Frame.FrameObjectManagement;
-using Fdt.Frame.HostManagement;
-using Fdt.Frame.UserManagement;
-using Fdt.Frame.FdtEvents;
-using Fdt.HMIObjects;
-using Fdt.Communication.Packet;
-using Fdt.ElectronicShared.Command;
-using Fdt.ElectronicShared.Command.ClientComm;
 
-using NodeInformation = Fdt.Communication.Packet.NodeInformation;
-using TopologyNodeValues = Fdt.Frame.FrameObjectManagement.TopologyNodeValues;
 
-using FA.Fdt1Impl.Environment.FrameObjectManagement.V1_3.Fdt1BtmFacilitation;
 using FA.FdtFacilitation;
 
 namespace FA.Fdt1Impl.Environment.FrameObjectManagement

@@ -1,11 +1,9 @@
 using Fdt.Dtm;
-using Fdt.Dtm.DataTypes;
 using Fdt.Dtm.Functions;
 using Fdt.Frame;
-using FA.CommonUtil.Utility;
-using FA.Fdt1Impl.BLManagement;
 using Logging;
 using System;
+using FA.CommonUtil.Utility;
 
 namespace FA.Fdt1Impl.Environment.FrameObjectManagement
 {

@@ -7,14 +7,11 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Fdt.Datatypes.DataTypes.EnumDataTypes;
-using FA.FrameCommon.Core.EventArguments;
 using FA.FdtImpl.Environment.FrameObjectManagement;
-using Jigfdt.Fdt100;
 using YUDTMSupport;
+using Jigfdt.Fdt100;
 using Logging;
 using FA.FdtFacilitation.ProxyManagement;
-using FA.FdtFacilitation.CatalogManagement.SharedDataTypes;
 
 namespace FA.Fdt1Impl.Environment.FrameObjectManagement
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Fdt;
-using Fdt.Transformers;
-using Fdt.Transformers.DataSetFormatManagement;
-using YFdtHart1Dtm.Fdt.SequenceManagement;
 using FA.FdtImpl.Environment.FrameObjectManagement;
 
 namespace FA.Fdt1Impl.Environment.FrameObjectManagement

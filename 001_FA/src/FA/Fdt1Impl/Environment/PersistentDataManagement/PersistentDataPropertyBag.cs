@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FA.Fdt1Impl.Communication;
 using Jigfdt.COMInterop;
 using System.Runtime.InteropServices;
 using Logging;
