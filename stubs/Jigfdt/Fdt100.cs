@@ -56,6 +56,13 @@ namespace Jigfdt.Fdt100
         string GetDocumentation(string functionCall);
     }
 
+    /// The DTM's DTMInformation XML (DTMInformationSchema); the catalogue asks it of a DTM just created.
+    [ComImport, Guid("F4C42AA2-1F4B-4D94-8976-624032370BD6"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IDtmInformation
+    {
+        string GetInformation(string path);
+    }
+
     /// Notifications of the frame to a parent DTM.
     [ComImport, Guid("C1AE6F48-0340-43BA-BC49-FBA5ACCCDDB0"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IFdtEvents

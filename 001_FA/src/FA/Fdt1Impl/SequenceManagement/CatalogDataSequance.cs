@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FA.BLFrame.InstanceManagement;
 using FA.BLFrame.CatalogManagement;
 using System.Threading;
 using Fdt.Dtm;
@@ -13,16 +12,12 @@ using Logging;
 using System.IO;
 using FA.CommonUtil.Utility;
 using System.ServiceModel;
-using FA.CommonUtil;
 using FA.FrameCommon.SequenceManagement;
 using FA.FdtImpl.Environment;
-using FA.FdtImpl.Environment.CatalogManagement;
-using Fdt.Datatypes.Hart;
 using FA.Fdt1Impl.CommonUtility;
 using FA.FDTCatalogHelper.CatalogData.FDT1;
 using FDT;
 using Welbetor.Fa.Config.Utility;
-using Welbetor.FA.FDTCatalogHelper.CatalogData.FDT1.FDTSchema;
 using Welbetor.Fa.SharedUtility;
 
 #endregion
@@ -348,7 +343,7 @@ namespace FA.Fdt1Impl.SequenceManagement
         private bool CheckCLR2_0_Exists()
         {
             bool ret = false;
-            using (Microsoft.Win32.RegistryKey localMachineKey = Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, "").OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
+            using (Microsoft.Win32.RegistryKey localMachineKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP\\"))
             {
                 if (localMachineKey != null)
                 {
@@ -435,6 +430,9 @@ namespace FA.Fdt1Impl.SequenceManagement
                         {
                             process.Kill();
                         }
+
+                        //Give the helper time to open its port (a refused connection returns at once on Linux).
+                        Thread.Sleep(500);
                     }
                 }
 
@@ -517,9 +515,9 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                 string progId = FA.Fdt1Impl.CommonUtility.CommonUtility.GetProgIDFromCLSID(classID);
 
-                if (dtmInfo.DtmInfo.DtmDeviceTypes != null && dtmInfo.DtmInfo.DtmDeviceTypes.DtmDeviceType != null)
+                if (dtmInfo.DtmInfo.DtmDeviceTypes != null && dtmInfo.DtmInfo.DtmDeviceTypes[0].DtmDeviceType != null)
                 {
-                    foreach (FDTDataTypesSchema.DtmDeviceType dtmDeviceTypeVar in dtmInfo.DtmInfo.DtmDeviceTypes.DtmDeviceType)
+                    foreach (FDTDataTypesSchema.DtmDeviceType dtmDeviceTypeVar in dtmInfo.DtmInfo.DtmDeviceTypes[0].DtmDeviceType)
                     {
                         Fdt1CatalogData fdt1CatalogData = new Fdt1CatalogData();
 
