@@ -149,3 +149,50 @@ namespace FA.Fdt1Impl.CommonUtility
         }
     }
 }
+
+namespace FA.Fdt1Impl.CommonUtility
+{
+    /// <summary>
+    /// COM helpers of the FDT 1.2 part: installed DTM classes by component category, ProgIDs by CLSID.
+    /// </summary>
+    public static class CommonUtility
+    {
+        /// <summary>
+        /// Component categories of the FDT 1.2 DTM classes.
+        /// </summary>
+        public static class DefaultValues
+        {
+            public const string CATID_FDT_DEVICE = "{272E1E8B-9F70-4BCA-A44C-8391B9707042}";
+            public const string CATID_FDT_DTM = "{A10FC520-61E5-4205-AC55-C2076C34D06C}";
+            public const string CATID_FDT_DTM_NET2 = "{1FE42550-65DE-439C-BC30-0B0ACAA5BDCE}";
+            public const string CATID_WELBETOR_DEVICE = "{187AE646-D245-4457-97E5-0CB783BCC163}";
+            public const string CATID_WELBETOR_DTM = "{E4DF9641-7D05-4A35-9212-7EDAED04667B}";
+        }
+
+        /// <summary>
+        /// Gets the CLSIDs of the installed classes that implement all the given categories.
+        /// </summary>
+        public static List<string> GetClassesOfImplementedCategory(List<string> categoryIds)
+        {
+            Com.CatInformation catInformation = new Com.CatInformation();
+            try
+            {
+                return catInformation.GetClassesofImplCategories(categoryIds.Select(categoryId => new Guid(categoryId)).ToArray()).Select(clsid => clsid.ToString()).ToList();
+            }
+            finally
+            {
+                catInformation.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Gets the ProgID of a COM class, or an empty string when it has none.
+        /// </summary>
+        public static string GetProgIDFromCLSID(string clsid)
+        {
+            string progId;
+            Guid classId = new Guid(clsid);
+            return Ole32Method.ProgIDFromCLSID(ref classId, out progId) == 0 ? progId : string.Empty;
+        }
+    }
+}

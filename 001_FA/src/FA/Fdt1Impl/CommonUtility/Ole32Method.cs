@@ -13,6 +13,9 @@ namespace FA.Fdt1Impl.CommonUtility
                   ref Guid uuid,
                   [MarshalAs(UnmanagedType.IUnknown)] out object rReturnedComObject);
 
+        [DllImport("ole32.dll")]
+        public static extern int ProgIDFromCLSID([In] ref Guid clsid, [MarshalAs(UnmanagedType.LPWStr)] out string lplpszProgID);
+
         public static uint CLSCTX_INPROC_SERVER
         {
             get { return (uint)1; }

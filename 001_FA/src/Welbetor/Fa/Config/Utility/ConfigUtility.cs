@@ -21,6 +21,7 @@ namespace Welbetor.Fa.Config.Utility
         {
             string directory = Path.GetDirectoryName(typeof(ConfigUtility).Assembly.Location);
             CommonConfigUtility = new CommonConfigUtility(Path.Combine(directory, SETTINGS_FILE_NAME));
+            ProtocolConfigUtility = new ProtocolConfigUtility(CommonConfigUtility);
         }
         #endregion
 
@@ -29,6 +30,11 @@ namespace Welbetor.Fa.Config.Utility
         /// Gets the common (key/value) settings.
         /// </summary>
         public CommonConfigUtility CommonConfigUtility { get; }
+
+        /// <summary>
+        /// Gets the settings of the protocols.
+        /// </summary>
+        public ProtocolConfigUtility ProtocolConfigUtility { get; }
         #endregion
 
         #region Public Methods ...
