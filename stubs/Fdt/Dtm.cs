@@ -59,12 +59,18 @@ namespace Fdt.Dtm.Functions
     {
         public Document Document { get; set; }
     }
-    public class FunctionResult { }
+    public class FunctionResult
+    {
+        public bool Succeeded { get; set; }
+    }
 }
 
 namespace Fdt.Dtm.Channels
 {
-    public class CommunicationChannelInfo { }
+    public class CommunicationChannelInfo
+    {
+        public FdtList<Fdt.Communication.ChannelReference> Channels { get; set; }
+    }
 }
 
 namespace Fdt.Dtm.Network
@@ -133,9 +139,19 @@ namespace Fdt.Dtm.Reporting
 namespace Fdt.Dtm.DataAccess
 {
     public class DataInfo { }
-    public class ReadRequest { }
+
+    public class ReadRequest
+    {
+        public string Id { get; set; }
+    }
+
     public class WriteRequest { }
-    public class ResponseInfo { }
+
+    public class ResponseInfo
+    {
+        public string Id { get; set; }
+        public string Value { get; set; }
+    }
 }
 
 namespace Fdt.Dtm.ProcessImage

@@ -16,5 +16,6 @@ namespace FA.FdtFacilitation
     public class CommTopologyInfo
     {
         public string BLKey { get; set; }
+        public string ChannelId { get; set; }
     }
 }

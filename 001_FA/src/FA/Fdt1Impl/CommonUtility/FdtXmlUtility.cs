@@ -48,6 +48,35 @@ namespace FA.Fdt1Impl.CommonUtility
             return "<?xml version=\"1.0\"?><FDT xmlns=\"x-schema:FDTOperationPhaseSchema.xml\" operationPhase=\"notSupported\"/>";
         }
 
+        /// <summary>
+        /// FDT 1.2 HART connect request to the device at the short address (and with the tag, when known).
+        /// </summary>
+        public static string GenerateConnectRequestXml(string shortAddress, string tag)
+        {
+            return GenerateHartCommunicationXml(string.Format("<ConnectRequest fdt:tag=\"{0}\"><ShortAddress shortAddress=\"{1}\"/></ConnectRequest>", tag, shortAddress));
+        }
+
+        /// <summary>
+        /// FDT 1.2 HART transaction request: the command with its request data bytes.
+        /// </summary>
+        public static string GenerateTransactionRequestXml(string commandNumber, string communicationReference, string byteArray)
+        {
+            return GenerateHartCommunicationXml(string.Format("<DataExchangeRequest commandNumber=\"{0}\" communicationReference=\"{1}\"><fdt:CommunicationData byteArray=\"{2}\"/></DataExchangeRequest>", commandNumber, communicationReference, byteArray));
+        }
+
+        /// <summary>
+        /// FDT 1.2 HART disconnect request.
+        /// </summary>
+        public static string GenerateDisconnectRequestXml(string communicationReference)
+        {
+            return GenerateHartCommunicationXml(string.Format("<DisconnectRequest communicationReference=\"{0}\"/>", communicationReference));
+        }
+
+        private static string GenerateHartCommunicationXml(string request)
+        {
+            return "<?xml version=\"1.0\"?><FDT xmlns=\"x-schema:FDTHARTCommunicationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">" + request + "</FDT>";
+        }
+
         public static string GenerateFDTFunctionCallXml(int functionId)
         {
             string xml = "<?xml version=\"1.0\"?>"

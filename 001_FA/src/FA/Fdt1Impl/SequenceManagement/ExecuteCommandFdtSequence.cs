@@ -88,6 +88,36 @@ namespace FA.Fdt1Impl.SequenceManagement
         public FAProgressCallback Progress { get; internal set; }
 
         /// <summary>
+        /// Invokes the function on the DTM and waits for the DTM to finish it (or for the cancellation).
+        /// </summary>
+        protected override void DoWork()
+        {
+            string invokeId = SequenceId.ToString();
+            InvokedFunctionFinishedEvent = new ManualResetEvent(false);
+            (Environment as Fdt1ServiceProvider).FdtEventsListener.InvokedFunctionFinishedEvent += new InvokedFunctionFinishedEventHandler(FdtEventsListener_InvokedFunctionFinishedEvent);
+            RegisterProgressEvent();
+            try
+            {
+                mDtmSystemTag = GetDtmSystemTag(BLKey);
+                StandardHelpers.IDtm dtm = Environment.BLManager.GetDtm(mDtmSystemTag) as StandardHelpers.IDtm;
+                if (dtm == null || !dtm.InvokeFunctionRequest(invokeId, CommonUtility.FdtXmlUtility.GenerateFDTFunctionCallXml(FunctionId)))
+                {
+                    throw new FAException(string.Format("The DTM of BLKey {0} did not invoke function {1}", BLKey, FunctionId));
+                }
+                mIsCancelled = mAsyncResult.WaitCancelTerminate(InvokedFunctionFinishedEvent, invokeId, id => true, Timeout.Infinite);
+                if (mIsCancelled)
+                {
+                    throw new AsyncOperationCancelledException("Operation cancelled");
+                }
+                mAsyncResult.Complete(new Fdt.Dtm.Functions.FunctionResult { Succeeded = mIsSuccessful });
+            }
+            finally
+            {
+                UnregisterEvents();
+            }
+        }
+
+        /// <summary>
         /// Registers the Progress event.
         /// </summary>
         private void RegisterProgressEvent()
