@@ -38,7 +38,7 @@ namespace FdtFrameExample
 
         public void AddToTopology(string parentBLKey, string parentChannelId, string childBLKey) => mTopology.Add((parentBLKey, parentChannelId, childBLKey));
         public void RemoveFromTopology(string childBLKey) => mTopology.RemoveAll(t => t.Child == childBLKey);
-        public List<CommTopologyInfo> GetParentInfo(string childBLKey) => mTopology.Where(t => t.Child == childBLKey).Select(t => new CommTopologyInfo { BLKey = t.Parent }).ToList();
+        public List<CommTopologyInfo> GetParentInfo(string childBLKey) => mTopology.Where(t => t.Child == childBLKey).Select(t => new CommTopologyInfo { BLKey = t.Parent, ChannelId = t.Channel }).ToList();
         public List<string> GetSiblingsInfo(string BLKey) => GetParentInfo(BLKey).SelectMany(p => GetChildrenInfo(p.BLKey)).Where(c => c != BLKey).Distinct().ToList();
         public List<string> GetChildrenInfo(string parentBLKey) => mTopology.Where(t => t.Parent == parentBLKey).Select(t => t.Child).ToList();
         public List<string> GetChildrenInfo(string parentBLKey, string parentChannelId) => mTopology.Where(t => t.Parent == parentBLKey && t.Channel == parentChannelId).Select(t => t.Child).ToList();
