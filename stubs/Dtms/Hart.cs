@@ -29,6 +29,19 @@ namespace StandIn
                 new XElement(Fdt + "DtmDeviceType", new XElement(Fdt + "BusCategories", new XElement(Fdt + "BusCategory", new XAttribute("busCategory", ProtocolId)))),
                 new XElement(Param + "DtmDevice", new XAttribute(Fdt + "tag", tag), device));
 
+        /// <summary>DTMInformationSchema document: the DTM and the HART device types it serves, with how it uses HART.</summary>
+        public static string Information(string dtm, string communicationType, params (int Manufacturer, int Type, string Name)[] deviceTypes)
+        {
+            XNamespace ns = Ns("DTMInformationSchema");
+            return Doc(ns, new XElement(ns + "DtmInfo", Version(dtm), new XElement(ns + "DtmDeviceTypes", deviceTypes.Select(d => new XElement(Fdt + "DtmDeviceType",
+                new XAttribute("manufacturerId", d.Manufacturer), new XAttribute("deviceTypeId", d.Type), Version(d.Name),
+                new XElement(Fdt + "BusCategories", new XElement(Fdt + "BusCategory", new XAttribute("busCategory", ProtocolId), new XAttribute("busCategoryName", "HART"),
+                    new XElement(Fdt + "CommunicationTypeEntry", new XAttribute("communicationType", communicationType)))))))));
+        }
+
+        private static XElement Version(string name) =>
+            new XElement(Fdt + "VersionInformation", new XAttribute("name", name), new XAttribute("vendor", "StandIn"), new XAttribute("version", "1.0"));
+
         /// <summary>An FDT 1.2 communication error document.</summary>
         public static string Error(string error, string description) =>
             Doc(Comm, new XElement(Fdt + "CommunicationError", new XAttribute("communicationError", error), new XAttribute("description", description)));

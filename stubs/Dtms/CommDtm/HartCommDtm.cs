@@ -14,7 +14,7 @@ namespace StandIn
     [ComVisible(true), Guid("9A8FD295-8B5C-4F5E-AF78-49FC37690FC8"), ProgId("StandIn.HartCommDtm"), ClassInterface(ClassInterfaceType.None)]
     [ComCategory("272E1E8B-9F70-4BCA-A44C-8391B9707042", "FDT Device"), ComCategory("A10FC520-61E5-4205-AC55-C2076C34D06C", "FDT DTM"),
      ComCategory("1FE42550-65DE-439C-BC30-0B0ACAA5BDCE", "FDT DTM .NET 2")]
-    public class HartCommDtm : IDtm, IDtmChannel, IDtmParameter, IFdtEvents, UCOMIPersistStreamInit
+    public class HartCommDtm : IDtm, IDtmChannel, IDtmParameter, IFdtEvents, UCOMIPersistStreamInit, IDtmInformation
     {
         private readonly HartChannel mChannel;
         private string mTag, mStorageState, mDataSetState;
@@ -87,6 +87,8 @@ namespace StandIn
         #region IDtmParameter, IFdtEvents
 
         public string GetParameters(string parameterPath) => Hart.Parameters(mStorageState, mDataSetState, mTag);
+
+        public string GetInformation(string path) => Hart.Information("StandIn HART communication DTM", "supported", (0, 0, "HART modem"));
 
         public bool SetParameters(string parameterPath, string xmlDocument) => Hart.Try(() =>
         {

@@ -16,7 +16,7 @@ namespace StandIn
     [ComVisible(true), Guid("CD8E81FF-6D0A-45C9-8551-F047C52805C9"), ProgId("StandIn.HartDeviceDtm"), ClassInterface(ClassInterfaceType.None)]
     [ComCategory("272E1E8B-9F70-4BCA-A44C-8391B9707042", "FDT Device"), ComCategory("A10FC520-61E5-4205-AC55-C2076C34D06C", "FDT DTM"),
      ComCategory("1FE42550-65DE-439C-BC30-0B0ACAA5BDCE", "FDT DTM .NET 2")]
-    public class HartDeviceDtm : IDtm, IDtm2, IDtmParameter, IDtmOnlineParameter, IDtmDocumentation, UCOMIPersistPropertyBag
+    public class HartDeviceDtm : IDtm, IDtm2, IDtmParameter, IDtmOnlineParameter, IDtmDocumentation, UCOMIPersistPropertyBag, IDtmInformation
     {
         private const int ReportFunction = 1, ReadPvFunction = 2, DefaultsFunction = 3, ConfigurationFunction = 4;
         private static readonly XNamespace mFunctions = Hart.Ns("DTMFunctionsSchema"), mAppId = Hart.Ns("FDTApplicationIdSchema");
@@ -126,6 +126,9 @@ namespace StandIn
         #endregion
 
         #region IDtmParameter, IDtmDocumentation
+
+        public string GetInformation(string path) =>
+            Hart.Information("StandIn HART device DTM", "required", (38, 6, "Pressure transmitter"), (38, 12, "Temperature transmitter"));
 
         public string GetParameters(string parameterPath) => Hart.Parameters(mStorageState, mDataSetState, mValues["Tag"],
             new XElement(Hart.Param + "BusInformation", new XAttribute(Hart.Fdt + "busCategory", Hart.ProtocolId),
