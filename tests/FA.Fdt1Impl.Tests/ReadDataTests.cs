@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using FdtFrameExample;
 using Xunit;
 
@@ -7,12 +5,6 @@ namespace FA.Fdt1Impl.Tests
 {
     public class ReadDataTests : FrameFixture
     {
-        public ReadDataTests()
-        {
-            // the runner's shadow copy holds no bus file beside the comm DTM
-            System.Environment.SetEnvironmentVariable("STANDIN_HART_BUS", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInHartBus.txt"));
-        }
-
         [Fact]
         public void ReadsEachCommandsAnswerFromTheLinkedDevice()
         {
