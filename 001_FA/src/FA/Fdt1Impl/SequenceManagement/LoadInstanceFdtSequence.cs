@@ -90,10 +90,10 @@ namespace FA.Fdt1Impl.SequenceManagement
         #region Methods
         public override void PerformSyncRequest()
         {
-            Guid datasetId = Guid.Empty;
+            Guid datasetId = Guid.Empty, DtmSystemTag = Guid.Empty;
             try
             {
-                Guid DtmSystemTag = (this.Environment as Fdt1ServiceProvider).DtmSystemTagMap.GetDtmSystemTagFromBLKey(BLKey);
+                DtmSystemTag = (this.Environment as Fdt1ServiceProvider).DtmSystemTagMap.GetDtmSystemTagFromBLKey(BLKey);
                 if (DtmSystemTag != Guid.Empty)
                 {
                     Logger.LogInternalMessage(InternalLogCategory.Information, string.Format("DtmSystemTag is in the map, DTM could have been loaded"), "SequenceManagement.LoadInstanceFdtSequence", "PerformSyncRequest()");
@@ -168,12 +168,12 @@ namespace FA.Fdt1Impl.SequenceManagement
                 if (listData == null && (PersistentDataInstanceInfo == null || PersistentDataInstanceInfo.DataRecordId == string.Empty))
                 {
                     Logger.LogInternalMessage(InternalLogCategory.Information, string.Format("Init new mode"), CLASS_NAME, "PerformSyncRequest()");
-                    blInitInfo.InitMode = BLInitMode.Init;
+                    blInitInfo.InitMode = BLInitMode.DataNotInitialized;
                 }
                 else
                 {
                     Logger.LogInternalMessage(InternalLogCategory.Information, string.Format("Load existing mode"), CLASS_NAME, "PerformSyncRequest()");
-                    blInitInfo.InitMode = BLInitMode.Load;
+                    blInitInfo.InitMode = BLInitMode.DataInitialized;
                 }
                 Logger.LogInternalMessage(InternalLogCategory.Information, string.Format("Start generating init info"), CLASS_NAME, "PerformSyncRequest()");
 
@@ -204,6 +204,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                 {
                     this.Environment.DatasetManager.RemoveDataset(datasetId);
                     Logger.LogInternalMessage(InternalLogCategory.Information, string.Format("DatasetId is removed: {0}", datasetId.ToString()), "SequenceManagement.LoadInstanceFdtSequence", "PerformSyncRequest()");
+                    this.Environment.FrameObjectManager.ReleaseFrameObject(DtmSystemTag);
                 }
                 catch(Exception)
                 {

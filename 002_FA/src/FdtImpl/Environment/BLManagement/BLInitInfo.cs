@@ -9,7 +9,7 @@ namespace FA.FdtImpl.Environment.BLManagement
     /// <summary>
     /// Whether a DTM starts new (InitNew) or from its stored data (Load).
     /// </summary>
-    public enum BLInitMode { DataNotInitialized, DataInitialized, Init = DataNotInitialized, Load = DataInitialized }
+    public enum BLInitMode { DataNotInitialized, DataInitialized }
 
     /// <summary>
     /// How a DTM BL is initialized.
