@@ -64,7 +64,7 @@ namespace StandIn
         private static readonly object mLock = new object();
 
         private static string FilePath => Environment.GetEnvironmentVariable("STANDIN_HART_BUS")
-            ?? Path.Combine(Path.GetDirectoryName(typeof(Bus).Assembly.Location), "StandInHartBus.txt");
+            ?? Path.Combine(Path.GetDirectoryName(new Uri(typeof(Bus).Assembly.CodeBase).LocalPath), "StandInHartBus.txt");
 
         public static List<BusDevice> Read()
         {

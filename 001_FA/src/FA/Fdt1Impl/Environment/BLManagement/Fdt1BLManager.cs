@@ -202,7 +202,7 @@ namespace FA.Fdt1Impl.Environment.BLManagement
         {
             Fdt1BLContext blContext = GetBLContext(dtmSystemTag);
 
-            return blContext.GetChannelProvider();
+            return blContext?.GetChannelProvider();
         }
 
         public string GetAssemblyName(Guid dtmSystemTag)
