@@ -71,7 +71,7 @@ using FA.FrameCommon.Utility;
             ReportItems.Clear();
             mStandardFunctionItems = new List<FunctionItem>();
             CreateFunctionInfo(strDtmFunctionsXml);
-            return new ReportInfo { AvailableReports = ReportItems };
+            return new ReportInfo { AvailableReports = new FdtList<ReportItem>(ReportItems.ToArray()) };
         }
 
         /// <summary>
