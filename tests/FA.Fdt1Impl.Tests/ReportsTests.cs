@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Linq;
 using FdtFrameExample;
 using Xunit;
@@ -11,8 +9,6 @@ namespace FA.Fdt1Impl.Tests
         [Fact]
         public void ListsTheDtmsReportsAndGeneratesOneWithItsCurrentValues()
         {
-            // the runner's shadow copy holds no bus file beside the comm DTM
-            System.Environment.SetEnvironmentVariable("STANDIN_HART_BUS", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInHartBus.txt"));
             Jobs.Run(Frame, new[] { "Reports", "1", "2" });
             Assert.Contains("\nReport 1: Parameter report: Report of the current parameter values", Output);
             Assert.Matches("\nReport 1: <\\?xml.*<Documentation title=\"Parameter report\" fdt:tag=\"TAG\" shortAddress=\"2\">.*\"PV\".*<fdt:NumberData number=\"86.5\" />", Output);
