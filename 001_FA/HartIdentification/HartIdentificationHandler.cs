@@ -5,6 +5,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
+using FA.Fdt1Impl.CommonUtility;
 using FA.FdtImpl;
 using Logging;
 
@@ -20,9 +21,7 @@ namespace FA.Fdt1Impl.HartIdentification
         private const string CLASS_NAME = "FA.Fdt1Impl.HartIdentification.HartIdentificationHandler";
         private const string HART_PROTOCOL_ID = "036D1498-387B-11D4-86E1-00E0987270B9";
         private const int TIME_OUT = 10000;
-        private const string REQUEST_XML = "<?xml version=\"1.0\"?><FDT xmlns=\"x-schema:FDTHARTCommunicationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">{0}</FDT>";
-        private const string CONNECT_XML = "<ConnectRequest fdt:tag=\"{0}\"><ShortAddress shortAddress=\"{1}\"/></ConnectRequest>";
-        private const string TRANSACTION_XML = "<DataExchangeRequest commandNumber=\"{0}\" communicationReference=\"{1}\"><fdt:CommunicationData byteArray=\"\"/></DataExchangeRequest>";
+        private const string ABORT_XML = "<?xml version=\"1.0\"?><FDT xmlns=\"x-schema:FDTHARTCommunicationSchema.xml\"><Abort communicationReference=\"{0}\"/></FDT>";
 
         private XmlDocument mDeviceInfo;
         private SendRequestCallback mConnect;
@@ -72,6 +71,7 @@ namespace FA.Fdt1Impl.HartIdentification
                 BusProtocol = new Guid(HART_PROTOCOL_ID),
                 ManufacturerId = Node(mDeviceInfo, "manufacturerId")?.Value,
                 Model = Node(mDeviceInfo, "deviceTypeId")?.Value,
+                HardwareRevision = Node(mDeviceInfo, "deviceRevision")?.Value,
                 DeviceTag = Tag,
                 AddressDescription = address
             };
@@ -82,7 +82,7 @@ namespace FA.Fdt1Impl.HartIdentification
         /// </summary>
         public FADeviceScanInfoItem GetStatusUpdate(string address)
         {
-            XmlDocument connectResponse = Request(mConnect, string.Format(CONNECT_XML, SecurityElement.Escape(Tag), address));
+            XmlDocument connectResponse = Request(mConnect, FdtXmlUtility.GenerateConnectRequestXml(address, SecurityElement.Escape(Tag)));
             string commRef = Node(connectResponse, "CommunicationError") == null ? Node(connectResponse, "communicationReference")?.Value : null;
             if (string.IsNullOrEmpty(commRef))
             {
@@ -90,14 +90,14 @@ namespace FA.Fdt1Impl.HartIdentification
                 return null;
             }
 
-            XmlDocument identity = Request(mTransaction, string.Format(TRANSACTION_XML, 0, commRef));
-            XmlDocument tag = identity == null ? null : Request(mTransaction, string.Format(TRANSACTION_XML, 13, commRef));
+            XmlDocument identity = Request(mTransaction, FdtXmlUtility.GenerateTransactionRequestXml("0", commRef, ""));
+            XmlDocument tag = identity == null ? null : Request(mTransaction, FdtXmlUtility.GenerateTransactionRequestXml("13", commRef, ""));
             if (tag == null)
             {
-                mAbort(string.Format(REQUEST_XML, string.Format("<Abort communicationReference=\"{0}\"/>", commRef)));
+                mAbort(string.Format(ABORT_XML, commRef));
                 return null;
             }
-            Request(mDisconnect, string.Format("<DisconnectRequest communicationReference=\"{0}\"/>", commRef));
+            Request(mDisconnect, FdtXmlUtility.GenerateDisconnectRequestXml(commRef));
 
             byte[] identityData = Data(identity);
             byte[] tagData = Data(tag);
@@ -152,7 +152,7 @@ namespace FA.Fdt1Impl.HartIdentification
         {
             mResponse = null;
             mResponseReceived.Reset();
-            if (send(string.Format(REQUEST_XML, requestXml)) && mResponseReceived.WaitOne(TIME_OUT))
+            if (send(requestXml) && mResponseReceived.WaitOne(TIME_OUT))
             {
                 try
                 {

@@ -9,7 +9,10 @@ using Jigfdt.Fdt100;
 
 namespace StandIn
 {
-    public class HartChannel : IFdtChannel, IFdtCommunication, IFdtChannelSubTopology, IFdtChannelScan
+    /// <summary>
+    /// The channel without the FDT 1.2.1 scan (the DTM's channel when STANDIN_HART_SCAN=1.2); HartChannelScan adds IFdtChannelScan.
+    /// </summary>
+    public class HartChannel : IFdtChannel, IFdtCommunication, IFdtChannelSubTopology
     {
         public const string Id = "HART1";
 
@@ -184,6 +187,13 @@ namespace StandIn
                     answer(response(found));
             });
             return true;
+        }
+    }
+
+    public class HartChannelScan : HartChannel, IFdtChannelScan
+    {
+        internal HartChannelScan(HartCommDtm dtm) : base(dtm)
+        {
         }
     }
 }

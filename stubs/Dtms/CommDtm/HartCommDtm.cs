@@ -21,7 +21,7 @@ namespace StandIn
 
         public HartCommDtm()
         {
-            mChannel = new HartChannel(this);
+            mChannel = System.Environment.GetEnvironmentVariable("STANDIN_HART_SCAN") == "1.2" ? new HartChannel(this) : new HartChannelScan(this);
             InitNew();
         }
 

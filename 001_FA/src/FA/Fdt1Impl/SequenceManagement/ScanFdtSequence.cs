@@ -809,7 +809,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
             }
             else
             {
-                xslPath = PathUtility.GetDtmWorksAppDataPath() + "\\XMLSchemas\\FDT\\" + xslFileName;
+                xslPath = Path.Combine(PathUtility.GetDtmWorksAppDataPath(), "XMLSchemas", "FDT", xslFileName);
                 Logger.LogInternalMessage( InternalLogCategory.Action, string.Format( "XSL File Name found in config: {0}", xslPath ), "FdtImpl.SequenceManagement.ScanFdtSequence", " GetXslPath" );
             }
             return xslPath;

@@ -50,14 +50,20 @@ namespace FA.FrameCommon.Utility
     /// </summary>
     public class ScanSchemaTransformer
     {
+        /// <summary>
+        /// One address per device element: its ShortAddress child's shortAddress.
+        /// </summary>
         public void ReadAddressFromFdt12ScanResponse(string scanResponse, out List<AddressInfo> addressInfos)
         {
-            addressInfos = TransformerUtility.ReadAddresses(scanResponse, "//@*[local-name()='shortAddress' or local-name()='busAddress']");
+            addressInfos = TransformerUtility.ReadAddresses(scanResponse, "//*[local-name()='ShortAddress']/@shortAddress");
         }
 
+        /// <summary>
+        /// One address per ScanIdentification: its shortAddress.
+        /// </summary>
         public void ReadAddressFromFdt121ScanResponse(string scanResponse, out List<AddressInfo> addressInfos)
         {
-            addressInfos = TransformerUtility.ReadAddresses(scanResponse, "//@*[local-name()='shortAddress' or local-name()='busAddress']");
+            addressInfos = TransformerUtility.ReadAddresses(scanResponse, "//*[local-name()='ScanIdentification']/@shortAddress");
         }
     }
 }
