@@ -38,7 +38,9 @@ namespace FdtFrameExample
         {
             if (arg is Stream stream) return stream.Length + " bytes";
             if (arg is ChannelReference channel) return channel.DtmSystemTag + "/" + channel.ChannelId;
+            if (arg is ExecutableFunction executable) return (executable.FunctionId + " " + executable.Label).Trim();
             if (arg is FunctionItem function) return function.Label;
+            if (arg is ParameterChangeNotification change) return change.AfterChange.Name + " " + change.BeforeChange.Value + " -> " + change.AfterChange.Value;
             if (arg is ProgressInfo progress) return progress.PercentComplete + "% " + progress.Message;
             if (arg is IEnumerable list && !(arg is string)) return "[" + string.Join(", ", list.Cast<object>().Select(Format)) + "]";
             return arg?.ToString() ?? "null";

@@ -24,9 +24,9 @@ namespace FdtFrameExample
 
         /// <summary>
         /// Loads an instance of the DTM (ProgID or CLSID; "/stream" after it: its data set is a stream, else a property
-        /// bag) for the device tag, new or from the data; returns its BLKey.
+        /// bag) for the device tag, new or from the data, with the frame's record of its device if given; returns its BLKey.
         /// </summary>
-        public string Load(string deviceTag, string dtm, FAPersistentData data = null)
+        public string Load(string deviceTag, string dtm, FAPersistentData data = null, DeviceInfo device = null)
         {
             string[] dtmAndPersistence = dtm.Split('/');
             Guid clsid;
@@ -41,7 +41,8 @@ namespace FdtFrameExample
                 DtmId = clsid.ToString(),
                 InitXML = string.Empty,
                 Language = "en-US",
-                PersistentType = dtmAndPersistence.Length > 1 && dtmAndPersistence[1] == "stream" ? PersistentDataType.Stream : PersistentDataType.PropertyBag
+                PersistentType = dtmAndPersistence.Length > 1 && dtmAndPersistence[1] == "stream" ? PersistentDataType.Stream : PersistentDataType.PropertyBag,
+                DeviceInfo = device
             };
             PersistentDatasetInfo datasetInfo = new PersistentDatasetInfo { DatasetKey = blKey, DataRecordId = data == null ? string.Empty : blKey, IsEditable = true, PersistentData = data };
             Provider.BLLifeCycleService.LoadInstance(blKey, null, datasetInfo, false, initInfo, new FAUserInfo { Name = "example", Role = FAUserLevel.SPECIALIST }, deviceTag);

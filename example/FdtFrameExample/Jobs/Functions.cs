@@ -1,5 +1,6 @@
 using System;
 using FA.Fdt1Impl.DataTypes;
+using FA.FdtImpl;
 using Fdt;
 using Fdt.Dtm.Functions;
 using Fdt.Dtm.Network;
@@ -25,9 +26,9 @@ namespace FdtFrameExample
         /// Loads a HART device DTM; given a short address (args[2]) also the HART comm DTM, and links the device at that
         /// address on channel HART1.
         /// </summary>
-        private static string LoadDevice(Frame frame, string[] args)
+        private static string LoadDevice(Frame frame, string[] args, DeviceInfo deviceInfo = null)
         {
-            string device = frame.Load("device", "StandIn.HartDeviceDtm");
+            string device = frame.Load("device", "StandIn.HartDeviceDtm", null, deviceInfo);
             if (args.Length > 2)
             {
                 string comm = frame.Load("modem", "StandIn.HartCommDtm/stream");

@@ -49,6 +49,8 @@ namespace StandIn
         {
             mSystemTag = systemTag;
             mContainer = container;
+            if (container is YUDTMSupport.IYDeviceAccess access && access.GetDeviceInformation(out string tag, out string id) && access.GetDeviceTypeInformation(out int manufacturer, out int type, out int revision))
+                Console.Error.WriteLine("StandIn.HartDeviceDtm: frame's device {0} ({1}), type {2}/{3}/{4}", tag, id, manufacturer, type, revision);
             return true;
         }
 
@@ -249,6 +251,7 @@ namespace StandIn
             {
                 Events.OnProgress(mSystemTag, title, 0, true);
                 reference = link.Connect(mValues["Tag"], mValues["ShortAddress"]);
+                Events.OnOnlineStateChanged(mSystemTag, true);
                 steps((command, data) =>
                 {
                     if (mCancelled)
@@ -267,7 +270,10 @@ namespace StandIn
             finally
             {
                 if (reference != null)
+                {
                     Hart.Try(() => link.Disconnect(reference));
+                    Events.OnOnlineStateChanged(mSystemTag, false);
+                }
                 Events.OnProgress(mSystemTag, title, 100, false);
                 mActionId = null;
             }
@@ -340,8 +346,8 @@ namespace StandIn
         private static string AuditTrailEntry(string name, string from, string to)
         {
             XNamespace ns = Hart.Ns("DTMAuditTrailSchema");
-            return Hart.Doc(ns, new XElement(ns + "AuditTrailEvent", new XAttribute("descriptor", "Parameter changed"),
-                new XElement(ns + "AuditTrailVariableEvent", new XAttribute("name", name), new XAttribute("descriptor", mParameters.First(p => p[0] == name)[1]),
+            return Hart.Doc(ns, new XElement(ns + "AuditTrailEvent", new XAttribute(Hart.Fdt + "descriptor", "Parameter changed"),
+                new XElement(ns + "AuditTrailVariableEvent", new XAttribute(Hart.Fdt + "name", name), new XAttribute(Hart.Fdt + "descriptor", mParameters.First(p => p[0] == name)[1]),
                     new XElement(ns + "ChangedFrom", new XElement(ns + "AuditTrailVariable", new XAttribute("display", from))),
                     new XElement(ns + "ChangedTo", new XElement(ns + "AuditTrailVariable", new XAttribute("display", to))))));
         }
@@ -350,10 +356,10 @@ namespace StandIn
         private bool RestoreDefaults()
         {
             XNamespace ns = Hart.Ns("FDTUserMessageSchema");
-            string answer = ((IFdtDialog)mContainer).UserDialog(mSystemTag, Hart.Doc(ns, new XElement(ns + "FDTUserMessage", new XAttribute("messageType", "question"),
-                new XAttribute("messageButtons", "yesNo"), new XAttribute("messageDefault", "no"), new XAttribute("title", "Restore defaults"),
+            string answer = ((IFdtDialog)mContainer).UserDialog(mSystemTag, Hart.Doc(ns, new XElement(ns + "FDTUserMessage", new XAttribute(ns + "messageType", "messageQuestion"),
+                new XAttribute(ns + "messageButtons", "buttonsYesNo"), new XAttribute(ns + "messageDefault", "buttonNo"), new XAttribute(ns + "title", "Restore defaults"),
                 new XElement(ns + "TextLine", new XAttribute(Hart.Fdt + "string", string.Format("Set tag '{0}' and descriptor '{1}' to their start values?", mValues["Tag"], mValues["Descriptor"]))))));
-            if (string.IsNullOrEmpty(answer) || Hart.Attr(Hart.One(XDocument.Parse(answer), "FDTUserMessage"), "resultMessage") != "yes")
+            if (string.IsNullOrEmpty(answer) || Hart.Attr(Hart.One(XDocument.Parse(answer), "FDTUserMessage"), "resultMessage") != "buttonYes")
                 return false;
             Apply(mParameters.Where(p => IsText(p[0])).ToDictionary(p => p[0], p => p[2]), null)();
             return true;

@@ -67,7 +67,7 @@ namespace FA.Fdt1Impl.Environment
                            try
                            {
                                DTMParameterSchema.FDT parameter = FDT.Fdt1DataTypeUtility.DeserializeFromXml<DTMParameterSchema.FDT>(sCurrentXML);
-                               if (parameter != null && parameter.DtmDevice != null)
+                               if (parameter != null && parameter.DtmDeviceType != null)
                                {
                                    Welbetor.Fa.SharedUtility.ParseUtility.GuidTryParse(parameter.DtmDeviceType.BusCategories.BusCategory[0].busCategory, ref guidcommunicationId);
                                }
@@ -220,7 +220,7 @@ namespace FA.Fdt1Impl.Environment
             {
                 Logger.LogInternalMessage(InternalLogCategory.DebugInfo, String.Format("Exception : {0}", ex.ToString()), "Fdt1Impl.Environment.BLEventsListener", "OnParameterChanged()");
             }
-            mFdtSPDeviceInstanceEvents.OnParameterChanged(sBLKey, systemTag, parameter);
+            mFdtSPDeviceInstanceEvents.OnParameterChanged(sBLKey, mEnv.BLInstanceInfoHelper.GetUniqueDeviceTag(sBLKey), parameter);
 
         }
 

@@ -95,7 +95,8 @@ namespace FA.Fdt1Impl.SequenceManagement
             string invokeId = SequenceId.ToString();
             InvokedFunctionFinishedEvent = new ManualResetEvent(false);
             (Environment as Fdt1ServiceProvider).FdtEventsListener.InvokedFunctionFinishedEvent += new InvokedFunctionFinishedEventHandler(FdtEventsListener_InvokedFunctionFinishedEvent);
-            RegisterProgressEvent();
+            if (Progress != null)
+                RegisterProgressEvent(); // else the DTM's progress goes to the frame's UI
             try
             {
                 mDtmSystemTag = GetDtmSystemTag(BLKey);

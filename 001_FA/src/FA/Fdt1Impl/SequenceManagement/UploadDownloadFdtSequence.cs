@@ -41,7 +41,8 @@ namespace FA.Fdt1Impl.SequenceManagement
             mFinishedEvent = new ManualResetEvent(false);
             eventsListener.UploadFinishedEvent += FdtEventsListener_TransferFinishedEvent;
             eventsListener.DownloadFinishedEvent += FdtEventsListener_TransferFinishedEvent;
-            (eventsListener.FrameEvents.FrameUiEventsListener as IFdt1ProgressEvents).ProgressEvent += FdtEventsListener_ProgressEvent;
+            if (Progress != null)
+                (eventsListener.FrameEvents.FrameUiEventsListener as IFdt1ProgressEvents).ProgressEvent += FdtEventsListener_ProgressEvent; // else the DTM's progress goes to the frame's UI
             try
             {
                 mDtmSystemTag = GetDtmSystemTag(BLKey);

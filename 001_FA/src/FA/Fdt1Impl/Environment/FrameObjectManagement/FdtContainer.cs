@@ -368,7 +368,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
                 {
                     thisProcess = parentProcess;
                 }
-                DialogResult dialogResult = MessageBox.Show(new WindowWrapper(thisProcess.MainWindowHandle), str, string.IsNullOrEmpty(fdtUserMessage.title) ? string.Empty : fdtUserMessage.title, messageButton, messageImage, defaultButton);
+                DialogResult dialogResult = MessageBox.Show(thisProcess.MainWindowHandle == IntPtr.Zero ? null : new WindowWrapper(thisProcess.MainWindowHandle), str, string.IsNullOrEmpty(fdtUserMessage.title) ? string.Empty : fdtUserMessage.title, messageButton, messageImage, defaultButton);
 
                 // DialogResult
                 fdtUserMessage = FdtContainer.ConvertMessageBoxButtonToFDT1ResultButton(fdtUserMessage, dialogResult);
@@ -435,7 +435,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             switch (msgType)
             {
                 case FDTUserMessage.FDTUserMessageMessageType.error:
-                    result = MessageBoxIcon.Exclamation;
+                    result = MessageBoxIcon.Hand;
                     break;
                 case FDTUserMessage.FDTUserMessageMessageType.information:
                     result = MessageBoxIcon.Information;
@@ -444,7 +444,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
                     result = MessageBoxIcon.Question;
                     break;
                 case FDTUserMessage.FDTUserMessageMessageType.warning:
-                    result = MessageBoxIcon.Hand;
+                    result = MessageBoxIcon.Exclamation;
                     break;
             }
             return result;
