@@ -15,12 +15,14 @@ namespace FA.Fdt1Impl.Tests
     {
         private readonly TextWriter mConsole = Console.Out;
         private readonly StringWriter mOutput = new StringWriter();
+        private readonly TextWriter mSynchronizedOutput;
 
         internal Frame Frame { get; } = new Frame();
 
         protected FrameFixture()
         {
-            Console.SetOut(TextWriter.Synchronized(mOutput));
+            mSynchronizedOutput = TextWriter.Synchronized(mOutput);
+            Console.SetOut(mSynchronizedOutput);
             Frame.Provider.Initialize(Frame.Instances, Frame.Events);
         }
 
@@ -29,7 +31,7 @@ namespace FA.Fdt1Impl.Tests
         /// </summary>
         protected string Output
         {
-            get { return mOutput.ToString(); }
+            get { lock (mSynchronizedOutput) return mOutput.ToString(); }
         }
 
         public void Dispose()
