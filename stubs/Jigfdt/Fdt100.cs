@@ -81,7 +81,6 @@ namespace Jigfdt.Fdt100
     public interface IFdtChannel
     {
         string GetChannelPath();
-        string GetChannelParameters(string parameterPath, string protocolId);
     }
 
     [ComImport, Guid("A4815755-29B9-45BA-8F54-C06DBA6A9C18"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]

@@ -1,5 +1,6 @@
-using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Threading;
 using FA.FDTCatalogHelper.CatalogData.FDT1;
 using Xunit;
 
@@ -15,7 +16,20 @@ namespace FA.Fdt1Impl.Tests
             var device = catalog.Single(item => item.ProgId == "StandIn.HartDeviceDtm" && item.ModelId == 6);
             Assert.Equal(new object[] { 38, "Pressure transmitter", "HART" }, new object[] { device.VendorId, device.CatalogName, device.RequiredProtocolInfos.Single().ProtocolName });
             Assert.Equal("HART", catalog.Single(item => item.ProgId == "StandIn.HartCommDtm").SupportedProtocolInfos.Single().ProtocolName);
-            Assert.Empty(Process.GetProcessesByName("FA.FDTCatalogHelper"));
+            // Under Mono the helper is named after the runtime, so it is found by its command line.
+            Assert.True(SpinWait.SpinUntil(() => !Directory.GetDirectories("/proc").Any(HelperRunning), 5000), "FA.FDTCatalogHelper.exe is left running");
+        }
+
+        private static bool HelperRunning(string process)
+        {
+            try
+            {
+                return File.ReadAllText(Path.Combine(process, "cmdline")).Contains("FA.FDTCatalogHelper.exe");
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
     }
 }

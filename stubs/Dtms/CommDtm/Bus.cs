@@ -21,9 +21,6 @@ namespace StandIn
         public XElement LongAddress(XNamespace ns) => new XElement(ns + "LongAddress", new XAttribute("manufacturerId", ManufacturerId), new XAttribute("deviceTypeId", DeviceType),
             new XAttribute("address1", DeviceId >> 16 & 0xFF), new XAttribute("address2", DeviceId >> 8 & 0xFF), new XAttribute("address3", DeviceId & 0xFF));
 
-        public bool Has(XElement longAddress) => ManufacturerId == Hart.Int(longAddress, "manufacturerId") && DeviceType == Hart.Int(longAddress, "deviceTypeId")
-            && DeviceId == (Hart.Int(longAddress, "address1") << 16 | Hart.Int(longAddress, "address2") << 8 | Hart.Int(longAddress, "address3"));
-
         /// <summary>
         /// Answers a HART command with its data bytes and response code (5: too few data bytes, 64: command not implemented).
         /// </summary>

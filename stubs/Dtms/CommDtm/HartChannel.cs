@@ -27,8 +27,6 @@ namespace StandIn
         /// <summary>Running scans by invoke id.</summary>
         private readonly ConcurrentDictionary<string, bool> mScans = new ConcurrentDictionary<string, bool>();
 
-        private readonly HashSet<string> mChanged = new HashSet<string>();
-
         internal HartChannel(HartCommDtm dtm)
         {
             mDtm = dtm;
@@ -37,22 +35,9 @@ namespace StandIn
         /// <summary>Child system tag to short address (0: none given yet).</summary>
         internal Dictionary<string, int> Children { get; } = new Dictionary<string, int>();
 
-        internal void ChildChanged(string systemTag) => mChanged.Add(systemTag);
-
         #region IFdtChannel
 
         public string GetChannelPath() => mDtm.SystemTag + "/" + Id;
-
-        public string GetChannelParameters(string parameterPath, string protocolId)
-        {
-            if (!string.IsNullOrEmpty(protocolId) && !Hart.IsHart(protocolId))
-                return "";
-            XNamespace ns = Hart.Ns("FDTBasicChannelParameterSchema");
-            return Hart.Doc(ns, new XElement(ns + "FDTChannelType", new XAttribute("gatewayBusCategory", Hart.ProtocolId)),
-                new XElement(ns + "FDTBasicChannel", new XAttribute(Hart.Fdt + "tag", Id), new XAttribute(Hart.Fdt + "id", Id)),
-                new XElement(ns + "Children", Children.Select(c => new XElement(ns + "Child", new XAttribute(Hart.Fdt + "systemTag", c.Key),
-                    new XAttribute("shortAddress", c.Value), new XAttribute("parameterChanged", Hart.Bool(mChanged.Contains(c.Key)))))));
-        }
 
         #endregion
 
@@ -62,9 +47,8 @@ namespace StandIn
         {
             if (!string.IsNullOrEmpty(protocolId) && !Hart.IsHart(protocolId))
                 return false;
-            XElement connect = Hart.One(XDocument.Parse(request), "ConnectRequest"), shortAddress = Hart.One(connect, "ShortAddress"), longAddress = Hart.One(connect, "LongAddress");
-            BusDevice device = Bus.Read().FirstOrDefault(d => shortAddress != null ? d.Address == Hart.Int(shortAddress, "shortAddress")
-                : longAddress != null ? d.Has(longAddress) : d.Tag == Hart.Attr(connect, "tag"));
+            XElement connect = Hart.One(XDocument.Parse(request), "ConnectRequest"), shortAddress = Hart.One(connect, "ShortAddress");
+            BusDevice device = Bus.Read().FirstOrDefault(d => shortAddress != null ? d.Address == Hart.Int(shortAddress, "shortAddress") : d.Tag == Hart.Attr(connect, "tag"));
             string reference = Guid.NewGuid().ToString(), response = Hart.Error("noConnection", "No device answers the connect request");
             if (device != null)
             {
@@ -145,7 +129,6 @@ namespace StandIn
         public bool OnRemoveChild(string childSystemTag)
         {
             Children.Remove(childSystemTag);
-            mChanged.Remove(childSystemTag);
             return true;
         }
 

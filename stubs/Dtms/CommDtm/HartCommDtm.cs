@@ -105,7 +105,6 @@ namespace StandIn
 
         public bool OnChildParameterChanged(string systemTag)
         {
-            mChannel.ChildChanged(systemTag);
             Console.Error.WriteLine("StandIn.HartCommDtm: child {0} parameter changed", systemTag);
             return true;
         }
