@@ -47,8 +47,8 @@ namespace StandIn
         {
             if (!string.IsNullOrEmpty(protocolId) && !Hart.IsHart(protocolId))
                 return false;
-            XElement connect = Hart.One(XDocument.Parse(request), "ConnectRequest"), shortAddress = Hart.One(connect, "ShortAddress");
-            BusDevice device = Bus.Read().FirstOrDefault(d => shortAddress != null ? d.Address == Hart.Int(shortAddress, "shortAddress") : d.Tag == Hart.Attr(connect, "tag"));
+            XElement shortAddress = Hart.One(Hart.One(XDocument.Parse(request), "ConnectRequest"), "ShortAddress");
+            BusDevice device = Bus.Read().FirstOrDefault(d => d.Address == Hart.Int(shortAddress, "shortAddress"));
             string reference = Guid.NewGuid().ToString(), response = Hart.Error("noConnection", "No device answers the connect request");
             if (device != null)
             {
