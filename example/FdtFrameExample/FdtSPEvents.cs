@@ -111,10 +111,13 @@ namespace FdtFrameExample
     /// </summary>
     internal class CompletedResult : IAsyncResult
     {
+        /// <summary>The one wait handle of every completed call: set, and never closed.</summary>
+        private static readonly WaitHandle Completed = new ManualResetEvent(true);
+
         private CompletedResult(object result, object asyncState) { Result = result; AsyncState = asyncState; }
         public object Result { get; }
         public object AsyncState { get; }
-        public WaitHandle AsyncWaitHandle { get; } = new ManualResetEvent(true);
+        public WaitHandle AsyncWaitHandle => Completed;
         public bool CompletedSynchronously => true;
         public bool IsCompleted => true;
 

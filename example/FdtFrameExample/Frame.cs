@@ -24,9 +24,10 @@ namespace FdtFrameExample
 
         /// <summary>
         /// Loads an instance of the DTM (ProgID or CLSID; "/stream" after it: its data set is a stream, else a property
-        /// bag) for the device tag, new or from the data, with the frame's record of its device if given; returns its BLKey.
+        /// bag) for the device tag, new (with the init XML) or from the data, with the frame's record of its device if given;
+        /// returns its BLKey.
         /// </summary>
-        public string Load(string deviceTag, string dtm, FAPersistentData data = null, DeviceInfo device = null)
+        public string Load(string deviceTag, string dtm, FAPersistentData data = null, DeviceInfo device = null, string initXml = "")
         {
             string[] dtmAndPersistence = dtm.Split('/');
             Guid clsid;
@@ -39,7 +40,7 @@ namespace FdtFrameExample
             InstanceInitInfo initInfo = new InstanceInitInfo
             {
                 DtmId = clsid.ToString(),
-                InitXML = string.Empty,
+                InitXML = initXml,
                 Language = "en-US",
                 PersistentType = dtmAndPersistence.Length > 1 && dtmAndPersistence[1] == "stream" ? PersistentDataType.Stream : PersistentDataType.PropertyBag,
                 DeviceInfo = device

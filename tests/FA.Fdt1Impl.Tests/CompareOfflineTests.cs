@@ -14,6 +14,7 @@ namespace FA.Fdt1Impl.Tests
             Jobs.Run(Frame, new[] { "CompareOffline", "PV=12.5" });
             Assert.Equal(18, Regex.Matches(Output, "^  ", RegexOptions.Multiline).Count);
             Assert.Equal(new[] { "  * PV: 12.5 | 0" }, Regex.Matches(Output, @"^  \* [^\r\n]*", RegexOptions.Multiline).Cast<Match>().Select(m => m.Value));
+            Assert.Equal(new[] { "False", "True" }, Regex.Matches(Output, @"IsDifferent (\w+)").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]

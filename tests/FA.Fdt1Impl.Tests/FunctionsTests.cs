@@ -1,3 +1,6 @@
+using System.Linq;
+using FA.Fdt1Impl.CommonUtility;
+using Fdt.Dtm.Functions;
 using FdtFrameExample;
 using Xunit;
 
@@ -19,6 +22,15 @@ namespace FA.Fdt1Impl.Tests
         public void AFunctionIdTheDtmDoesNotHaveEndsInTheCodesError()
         {
             Assert.EndsWith("did not invoke function 99", Assert.Throws<FAException>(() => Jobs.Run(Frame, new[] { "Functions", "99" })).Message);
+        }
+
+        [Fact]
+        public void AFunctionWithoutStatusIsShownAndADocumentWithoutPathKeepsTheOtherFunctions()
+        {
+            FunctionInfo functions = DtmFunctionsTransformer.CreateFunctionInfo("<FDT xmlns=\"x-schema:DTMFunctionsSchema.xml\"><Functions label=\"Device\">" +
+                "<Function functionId=\"1\" label=\"Zero trim\" hasGUI=\"0\"/><Document label=\"Manual\"/></Functions></FDT>");
+            Assert.Equal("Zero trim Manual", string.Join(" ", functions.FunctionItems.Select(function => function.Label)));
+            Assert.False(functions.FunctionItems[0].Hidden);
         }
     }
 }

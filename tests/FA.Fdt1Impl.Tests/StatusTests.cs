@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using FdtFrameExample;
 using Xunit;
 
@@ -18,6 +19,17 @@ namespace FA.Fdt1Impl.Tests
         {
             FADeviceScanInfoItem device = Status(Jobs.HartProtocolId, "2");
             Assert.Equal("38 12 TT-202", string.Join(" ", device.ManufacturerId, device.Model, device.DeviceTag));
+        }
+
+        [Fact]
+        public void StatusUpdateCallsTheCallerBackWithItsState()
+        {
+            var service = Frame.Provider.NetworkScanService;
+            var calledBack = new ManualResetEventSlim();
+            IAsyncResult result = service.BeginStatusUpdate(Frame.Load("Modem", "StandIn.HartCommDtm/stream"), Jobs.HartProtocolId, "HART1", "2", null,
+                asyncResult => { if ("state".Equals(asyncResult.AsyncState)) calledBack.Set(); }, "state");
+            Assert.True(calledBack.Wait(5000));
+            Assert.Equal("TT-202", service.EndStatusUpdate(result).DeviceTag);
         }
 
         [Fact]

@@ -24,6 +24,7 @@ namespace FA.Fdt1Impl.Tests
 
             var topology = (IFdtTopology)Frame.Provider.FrameObjectManager.CreateFrameObject(channel.DtmSystemTag, false, false, true, false, false, null);
             string parent = channel.DtmSystemTag.ToString(), channelPath = parent + "/" + channel.ChannelId;
+            Assert.Null(topology.GetDtmForSystemTag(System.Guid.NewGuid().ToString()));
             Assert.Equal(2, Regex.Matches(topology.GetChildNodes(parent, channelPath), "DtmSystemTag \\w+:systemTag=").Count);
             engineering.RemoveDtm(comm, channel.ChannelId, devices[0], null);
             Assert.Single(Regex.Matches(topology.GetChildNodes(parent, channelPath), "DtmSystemTag \\w+:systemTag="));

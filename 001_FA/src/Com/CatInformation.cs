@@ -25,6 +25,7 @@ namespace Com
 					(int) result);
 
 			CatInfoInstance = System.Runtime.InteropServices.Marshal.GetObjectForIUnknown(CatInfoUnknw);
+			System.Runtime.InteropServices.Marshal.Release(CatInfoUnknw);
 
 			m_CatInformation = (ComCat.ICatInformation) CatInfoInstance;
 		}

@@ -68,10 +68,13 @@ using FA.FrameCommon.Utility;
         /// <returns>Function infomration object</returns>
         public static ReportInfo CreateReportInfo(string strDtmFunctionsXml)
         {
-            ReportItems.Clear();
-            mStandardFunctionItems = new List<FunctionItem>();
-            CreateFunctionInfo(strDtmFunctionsXml);
-            return new ReportInfo { AvailableReports = new FdtList<ReportItem>(ReportItems.ToArray()) };
+            lock (mLockObj)
+            {
+                ReportItems.Clear();
+                mStandardFunctionItems = new List<FunctionItem>();
+                CreateFunctionInfo(strDtmFunctionsXml);
+                return new ReportInfo { AvailableReports = new FdtList<ReportItem>(ReportItems.ToArray()) };
+            }
         }
 
         /// <summary>
@@ -99,7 +102,7 @@ using FA.FrameCommon.Utility;
                 }
 
                 command.FunctionId = function.functionId;
-                command.Hidden = (function.Status == null) || function.Status.hidden;
+                command.Hidden = (function.Status != null) && function.Status.hidden;
                 command.Enabled = (function.Status == null) || function.Status.enabled;
                 command.Descriptor = function.help;
 
@@ -184,7 +187,7 @@ using FA.FrameCommon.Utility;
                 doc.Label = RemoveEscapeCharactor(document.label);
 
                 string path = (document.path == null) ? "" : document.path;
-                doc.PathOrUrl = new Uri(path);
+                doc.PathOrUrl = new Uri(path, UriKind.RelativeOrAbsolute);
 
                 docFun.Document = doc;
             }
@@ -459,7 +462,7 @@ using FA.FrameCommon.Utility;
                     {
                         if ((function as ExecutableFunction).ApplicationId != null)
                         {
-                            if (((int)(function as ExecutableFunction).ApplicationId.Value).ToString() == appIds)
+                            if (((int)(function as ExecutableFunction).ApplicationId.Value).ToString() == appIds && m_functionInfo.FunctionItems.Contains(function))
                             {
                                 standardFunctions.Add(function);
                             }
@@ -474,7 +477,7 @@ using FA.FrameCommon.Utility;
                 {
                     foreach (FunctionItem functions in (List<FunctionItem>)m_functionInfo.FunctionItems)
                     {
-                        if ((functions as ExecutableFunction).ApplicationId == null)
+                        if ((functions as ExecutableFunction)?.ApplicationId == null || !standardFunctions.Contains(functions))
                         {
                             standardOrder.Add(functions);
                         }
@@ -579,7 +582,7 @@ using FA.FrameCommon.Utility;
                 {
                     ParseDocument(list.Item(i), ref tempFunctionItem);
                 }
-                else if (list.Item(i).Name == "Status")
+                else if (list.Item(i).Name == "Status" && !isRoot)
                 {
                     ((FunctionGroup)functionItem).Enabled = GetValueFromNode(list.Item(i).Attributes.GetNamedItem("enabled")).Equals("1");
                 }
@@ -676,15 +679,15 @@ using FA.FrameCommon.Utility;
                 {
                     Fdt.ApplicationId l_fdtAppId;
 
-                    m_AppIdEnum.TryGetValue(GetValueFromNode(list.Item(i).Attributes.GetNamedItem("applicationId")), out l_fdtAppId);
+                    bool isKnownAppId = m_AppIdEnum.TryGetValue(GetValueFromNode(list.Item(i).Attributes.GetNamedItem("applicationId")), out l_fdtAppId);
                     string appKeyName;
 
 
                     m_AppIdLabel.TryGetValue(GetValueFromNode(list.Item(i).Attributes.GetNamedItem("applicationId")), out appKeyName);
 
 
-                    ((ExecutableFunction)functionItem).ApplicationId = l_fdtAppId;
-                    functionItem.Label = appKeyName;
+                    ((ExecutableFunction)functionItem).ApplicationId = isKnownAppId ? l_fdtAppId : (Fdt.ApplicationId?)null;
+                    functionItem.Label = appKeyName ?? functionItem.Label;
                 }
             }
         }
@@ -746,20 +749,20 @@ using FA.FrameCommon.Utility;
                 else if (list.Item(i).Name == "appId:FDTApplicationIds")
                 {
                     Fdt.ApplicationId l_fdtAppId;
-                    m_AppIdEnum.TryGetValue(GetValueFromNode(list.Item(i).Attributes.GetNamedItem("ApplicationId")), out l_fdtAppId);
+                    bool isKnownAppId = m_AppIdEnum.TryGetValue(GetValueFromNode(list.Item(i).Attributes.GetNamedItem("applicationId")), out l_fdtAppId);
 
                     string appKeyName;
                     m_AppIdLabel.TryGetValue(GetValueFromNode(list.Item(i).Attributes.GetNamedItem("applicationId")), out appKeyName);
 
                     if (hasGUI)
                     {
-                        ((UiFunction)functionItem).ApplicationId = l_fdtAppId;
-                        ((UiFunction)functionItem).Label = appKeyName;
+                        ((UiFunction)functionItem).ApplicationId = isKnownAppId ? l_fdtAppId : (Fdt.ApplicationId?)null;
+                        ((UiFunction)functionItem).Label = appKeyName ?? functionItem.Label;
                     }
                     else
                     {
-                        ((CommandFunction)functionItem).ApplicationId = l_fdtAppId;
-                        ((CommandFunction)functionItem).Label = appKeyName;
+                        ((CommandFunction)functionItem).ApplicationId = isKnownAppId ? l_fdtAppId : (Fdt.ApplicationId?)null;
+                        ((CommandFunction)functionItem).Label = appKeyName ?? functionItem.Label;
                     }
                 }
             }
@@ -780,7 +783,7 @@ using FA.FrameCommon.Utility;
             functionItem = new DocumentFunction();
             functionItem.Descriptor = GetValueFromNode(attributes.GetNamedItem("help"));
             functionItem.Label = GetValueFromNode(attributes.GetNamedItem("label"));
-            document.PathOrUrl = new Uri(GetValueFromNode(attributes.GetNamedItem("path")));
+            document.PathOrUrl = new Uri(GetValueFromNode(attributes.GetNamedItem("path")), UriKind.RelativeOrAbsolute);
             document.Label = functionItem.Label;
             document.Classification = Fdt.Dtm.Document.DocumentClassification.Documentation;
             ((DocumentFunction)functionItem).Document = document;

@@ -25,8 +25,8 @@ namespace FA.Fdt1Impl.CommonUtility
                 dtUserInfo.projectName = userInfo.ProjectName;
 
                 dtUserInfo.sessionDescription = "DTM session";
-                dtUserInfo.administrator = true;
-                dtUserInfo.oemService = true;
+                dtUserInfo.administrator = userInfo.Level == UserInfo.UserLevel.Admin;
+                dtUserInfo.oemService = userInfo.Level == UserInfo.UserLevel.Admin;
 
                 userInfoType.fDTUserInformation = dtUserInfo;
 
@@ -158,7 +158,7 @@ namespace FA.Fdt1Impl.CommonUtility
             HartConnectRequest connRequest = new HartConnectRequest
             {
                 BusProtocolId = Fdt.Hart.HartBasicInfo.ProtocolId,
-                Address = new HartDeviceAddress(0, shortTagId, "",
+                Address = new HartDeviceAddress(int.Parse(addressingCategory), shortTagId, "",
                                                 HartDeviceAddress.AddressingModeSelection.Auto,
                                                 new HartLongAddress()),
                 DtmSystemTag = System.Guid.NewGuid()

@@ -54,7 +54,7 @@ namespace FA.Fdt1Impl.Environment
         {
             Guid guidcommunicationId = Guid.Empty;
             string sBlKey = GetBLKeyFromDtmSystemTag(childDtmSystemTag);
-            FdtList<IdReference> changedDeviceAddressesList = new FdtList<IdReference>();
+            FdtList<IdReference> changedDeviceAddressesList = changedDeviceAddresses ?? new FdtList<IdReference>();
             Logger.LogInternalMessage(InternalLogCategory.DebugInfo, String.Format("Function Started System Tag {0}", childDtmSystemTag), "Fdt1Impl.Environment.BLEventsListener", "OnAddressInfoChanged()");
                    if (childDtmSystemTag != Guid.Empty)
                    {

@@ -29,9 +29,9 @@ namespace FA.Fdt1Impl.Environment
 
         public void SaveDtmSystemTag(string BLKey, Guid dtmSystemTag)
         {
-            if (!IsExistDtmSystemTag(BLKey))
+            lock (this.mDtmSystemTagDictionary)
             {
-                lock (this.mDtmSystemTagDictionary)
+                if (!IsExistDtmSystemTag(BLKey))
                 {
                     this.mDtmSystemTagDictionary.Add(BLKey, dtmSystemTag);
                 }
@@ -40,16 +40,16 @@ namespace FA.Fdt1Impl.Environment
 
         public Guid GetDtmSystemTagFromBLKey(string BLKey)
         {
-            if (IsExistDtmSystemTag(BLKey))
+            lock (this.mDtmSystemTagDictionary)
             {
-                lock (this.mDtmSystemTagDictionary)
+                if (IsExistDtmSystemTag(BLKey))
                 {
                     return this.mDtmSystemTagDictionary[BLKey];
                 }
-            }
-            else
-            {
-                return Guid.Empty;
+                else
+                {
+                    return Guid.Empty;
+                }
             }
         }
 
@@ -82,7 +82,10 @@ namespace FA.Fdt1Impl.Environment
 
         public IEnumerable<string> GetAllBLKeys()
         {
-            return this.mDtmSystemTagDictionary.Keys;
+            lock (this.mDtmSystemTagDictionary)
+            {
+                return new List<string>(this.mDtmSystemTagDictionary.Keys);
+            }
         }
         #endregion
         #endregion

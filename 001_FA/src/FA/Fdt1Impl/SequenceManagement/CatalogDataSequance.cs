@@ -133,8 +133,6 @@ namespace FA.Fdt1Impl.SequenceManagement
             {
                 placeHolderDtmInformationXML = (tcpProxy as IFDTCatalogHelper).BuildPlaceHolderDtm(clsid, requiredProtocolIds);
 
-                this.DisposeCatalogBuilderWCF(catalogBuilderProcess, serviceClient);
-
                 if (string.IsNullOrEmpty(placeHolderDtmInformationXML))
                 {
                     Logger.LogInternalMessage(InternalLogCategory.Error,
@@ -178,6 +176,8 @@ namespace FA.Fdt1Impl.SequenceManagement
             }
             finally
             {
+                this.DisposeCatalogBuilderWCF(catalogBuilderProcess, serviceClient);
+
                 placeHolderDtmInformationXML = string.Empty;
             }
         }
@@ -225,7 +225,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                                     double percent = (double)(this.mTotalDtmCount - this.mRunningDtmCounter) / this.mTotalDtmCount * 100;
 
                                     progressInfo.PercentComplete = (int)percent;
-                                    progressInfo.Message = string.Format(catalogDataVar.CatalogName);
+                                    progressInfo.Message = catalogDataVar.CatalogName;
 
                                     Logger.LogInternalMessage(InternalLogCategory.Debug,
                                                     string.Format("Adding to catalog data list: " +
@@ -285,6 +285,12 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                     this.DisposeCatalogBuilderWCF(catalogBuilderProcess, serviceClient);
                 }
+            }
+            else
+            {
+                this.mRunningDtmCounter--;
+
+                this.DisposeCatalogBuilderWCF(catalogBuilderProcess, serviceClient);
             }
 
             if (this.mRunningDtmCounter == 0)
@@ -352,7 +358,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                     {
                         foreach (var fxVersion in installedVersions)
                         {
-                            var v35Key = localMachineKey.OpenSubKey(fxVersion);
+                            using (var v35Key = localMachineKey.OpenSubKey(fxVersion))
                             if (fxVersion.StartsWith("v", StringComparison.InvariantCultureIgnoreCase))
                             {
                                 string version = (string)v35Key.GetValue("Version", "");
@@ -423,7 +429,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                     catch (Exception e1)
                     {
                         Logger.LogInternalMessage(InternalLogCategory.Error,
-                            string.Format(e1.Message)
+                            e1.Message
                             , this.CLASS_NAME, "CreateCatalogBuilderWCF()");
 
                         if (retryCount == 0)
@@ -482,6 +488,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                 try
                 {
                     process.Kill();
+                    process.Dispose();
                     process = null;
                 }
                 catch
@@ -783,6 +790,8 @@ namespace FA.Fdt1Impl.SequenceManagement
 
             public Object mTcpProxy;
 
+            private object mTcpFactory;
+
             private string mEndPointAddress;
             #endregion
 
@@ -818,6 +827,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                     {
                         (mTcpProxy as IClientChannel).Close();
                     }
+                    (mTcpFactory as ICommunicationObject)?.Close();
                 }
                 catch
                 { }
@@ -843,7 +853,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                         string.Format("Function started")
                             , GetType().FullName, System.Reflection.MethodBase.GetCurrentMethod().Name);
 
-                    var tcpFactory = this.CreateTcpFactory(this.mEndPointAddress, this.mNetTcpBinding);
+                    var tcpFactory = mTcpFactory = this.CreateTcpFactory(this.mEndPointAddress, this.mNetTcpBinding);
 
                     bool createProxyResult = false;
                     int retryCounter = 10;

@@ -72,6 +72,10 @@ namespace FA.Fdt1Impl.SequenceManagement
 
         private void FdtEventsListener_InvokedFunctionFinishedEvent(string invokeId, bool success)
         {
+            if (invokeId != SequenceId.ToString())
+            {
+                return;
+            }
             mIsSuccessful = success;
             if (InvokedFunctionFinishedEvent != null)
                 InvokedFunctionFinishedEvent.Set();
@@ -115,6 +119,7 @@ namespace FA.Fdt1Impl.SequenceManagement
             finally
             {
                 UnregisterEvents();
+                InvokedFunctionFinishedEvent.Close();
             }
         }
 

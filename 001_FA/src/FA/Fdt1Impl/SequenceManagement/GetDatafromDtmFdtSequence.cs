@@ -57,9 +57,10 @@ namespace FA.Fdt1Impl.SequenceManagement
             mCommEvents.ConnectResponseReceived += OnResponse;
             mCommEvents.TransactionResponseReceived += OnResponse;
             mCommEvents.DisconnectResponseReceived += OnResponse;
+            string communicationReference = null;
             try
             {
-                string communicationReference = GetAttribute(Request(() => communication.ConnectRequest(mCommEvents, Guid.NewGuid().ToString(), protocolId, FdtXmlUtility.GenerateConnectRequestXml(address, Requests[0].DeviceTag))), "communicationReference");
+                communicationReference = GetAttribute(Request(() => communication.ConnectRequest(mCommEvents, Guid.NewGuid().ToString(), protocolId, FdtXmlUtility.GenerateConnectRequestXml(address, Requests[0].DeviceTag))), "communicationReference");
                 if (string.IsNullOrEmpty(communicationReference))
                 {
                     throw new FAException(string.Format("No device answers at address {0}", address));
@@ -73,6 +74,15 @@ namespace FA.Fdt1Impl.SequenceManagement
                 }
                 Request(() => communication.DisconnectRequest(Guid.NewGuid().ToString(), FdtXmlUtility.GenerateDisconnectRequestXml(communicationReference)));
                 mAsyncResult.Complete(response);
+            }
+            catch
+            {
+                // The connection a failed request leaves open is closed without waiting for the answer.
+                if (!string.IsNullOrEmpty(communicationReference))
+                {
+                    communication.DisconnectRequest(Guid.NewGuid().ToString(), FdtXmlUtility.GenerateDisconnectRequestXml(communicationReference));
+                }
+                throw;
             }
             finally
             {

@@ -126,7 +126,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                 // Set the comparison result
                 if (mComparisonDetails.Count > 0)
                 {
-                    aComparisonResult.IsDifferent = true;
+                    aComparisonResult.IsDifferent = mComparisonDetails.Any(detail => detail.ValueInInstanceDataSet != detail.ValueInReference);
                     aComparisonResult.Details = mComparisonDetails;
                 }
 
@@ -145,7 +145,7 @@ namespace FA.Fdt1Impl.SequenceManagement
         {
             List<FDTDataTypesSchema.DtmVariable> dtmVariablesCurrent = CheckDtmVariables(dtmInfoCurrent);
             List<FDTDataTypesSchema.DtmVariable> dtmVariablesToCompare = CheckDtmVariables(dtmInfoToCompare);
-            if (dtmVariablesCurrent != null && dtmVariablesCurrent.Count > 0 && dtmVariablesToCompare != null && dtmVariablesToCompare.Count > 0)
+            if (dtmVariablesCurrent != null && dtmVariablesToCompare != null && (dtmVariablesCurrent.Count > 0 || dtmVariablesToCompare.Count > 0))
             {
                 int totalCount = 0;
                 if (dtmVariablesCurrent.Count > dtmVariablesToCompare.Count) { totalCount = dtmVariablesCurrent.Count; }
@@ -208,7 +208,7 @@ namespace FA.Fdt1Impl.SequenceManagement
             Logging.Logger.LogInternalMessage(Logging.InternalLogCategory.Information, @"Function Started: Checking variables", CLASS_NAME, "CheckDtmVariables(DTMParameterSchema.FDT schema)");
             try
             {
-                if (schema.DtmDevice.ExportedVariables.DtmVariables != null && schema.DtmDevice.ExportedVariables.DtmVariables.DtmVariable != null)
+                if (schema.DtmDevice.ExportedVariables?.DtmVariables != null && schema.DtmDevice.ExportedVariables.DtmVariables.DtmVariable != null)
                 {
                     foreach (FDTDataTypesSchema.DtmVariable dtmVariable in schema.DtmDevice.ExportedVariables.DtmVariables.DtmVariable)
                     {
@@ -219,7 +219,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                     }
                 }
 
-                if (schema.DtmDevice.ExportedVariables.DtmVariables != null && schema.DtmDevice.ExportedVariables.DtmVariables.DtmVariables1 != null)
+                if (schema.DtmDevice.ExportedVariables?.DtmVariables != null && schema.DtmDevice.ExportedVariables.DtmVariables.DtmVariables1 != null)
                 {
                     foreach (FDTDataTypesSchema.DtmVariables dtmVariable in schema.DtmDevice.ExportedVariables.DtmVariables.DtmVariables1)
                     {

@@ -590,6 +590,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
             catch (Exception ex)
             {
                 Logger.LogInternalMessage(InternalLogCategory.Error, string.Format("Unable to Parse Scan Response: {0}", ex), "ScanFdtSequence", " BuildFdt121Identifications");
+                throw;
             }
 
             Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Transformed Scan Item Count: {0}", identificationItems.Count), "ScanFdtSequence", " BuildFdt121Identifications");
@@ -606,7 +607,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
                 int progressPercent = scanItems.Count == 0 ? 10 : 10 / scanItems.Count;
                 for (int itemIndex = 0; itemIndex < scanItems.Count; itemIndex++)
                 {
-                    OnProgressEvent(Resources.IDS_SCAN_PROGRESS_GET_STATUS, 90 + progressPercent);
+                    OnProgressEvent(Resources.IDS_SCAN_PROGRESS_GET_STATUS, 90 + progressPercent * (itemIndex + 1));
                     try
                     {
 

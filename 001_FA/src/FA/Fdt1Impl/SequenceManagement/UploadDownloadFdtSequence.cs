@@ -70,6 +70,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                 eventsListener.UploadFinishedEvent -= FdtEventsListener_TransferFinishedEvent;
                 eventsListener.DownloadFinishedEvent -= FdtEventsListener_TransferFinishedEvent;
                 (eventsListener.FrameEvents.FrameUiEventsListener as IFdt1ProgressEvents).ProgressEvent -= FdtEventsListener_ProgressEvent;
+                mFinishedEvent.Close();
             }
         }
         #endregion

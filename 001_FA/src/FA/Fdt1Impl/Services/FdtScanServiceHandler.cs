@@ -191,7 +191,7 @@ namespace FA.Fdt1Impl.Services
             //Sequence is started under Main message queue thread. Methods may return results async and needs to be run under
             //iscurrent/main worker thread loop to avoid Apartment state errors. Setting the IsDispatcher flag as false ensures
             //that IsWorkerThread is set to false and the following code is executed under Dispatcher thread
-            return SequenceManager.BeginSequence(sequence.SequenceId, callback:null, asyncState:null, isWorkerThread:false);
+            return SequenceManager.BeginSequence(sequence.SequenceId, callback:callback, asyncState:asyncState, isWorkerThread:false);
         }
 
         public FADeviceScanInfoItem EndStatusUpdate(IAsyncResult asyncResult)

@@ -127,7 +127,7 @@ namespace FA.Fdt1Impl.Environment.BLManagement
             }
             catch (Exception err)
             {
-                Logging.Logger.LogInternalMessage(Logging.InternalLogCategory.Error, String.Format(err.Message + err.StackTrace), "BLManagement.Fdt1BLContext", "Uninitialize()");
+                Logging.Logger.LogInternalMessage(Logging.InternalLogCategory.Error, err.Message + err.StackTrace, "BLManagement.Fdt1BLContext", "Uninitialize()");
             }
         }
 
@@ -556,7 +556,7 @@ namespace FA.Fdt1Impl.Environment.BLManagement
             bool bRetVal = false;
             if (initInfo.InitMode == BLInitMode.DataNotInitialized)
             {
-                Logging.Logger.LogInternalMessage(Logging.InternalLogCategory.Notification, String.Format(initXml), "BLManagement.Fdt1BLContext", "InitBL()");
+                Logging.Logger.LogInternalMessage(Logging.InternalLogCategory.Notification, initXml, "BLManagement.Fdt1BLContext", "InitBL()");
 
                 bRetVal = dtm.InitNew(initXml);
                 if (!bRetVal)

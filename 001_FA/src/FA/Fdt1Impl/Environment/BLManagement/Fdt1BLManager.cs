@@ -36,7 +36,14 @@ namespace FA.Fdt1Impl.Environment.BLManagement
 
                 foreach (KeyValuePair<Guid, Fdt1BLContext> kvp in this.mBLDictionary)
                 {
-                    kvp.Value.Uninitialize();
+                    try
+                    {
+                        kvp.Value.Uninitialize();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogInternalMessage(InternalLogCategory.ErrorInf, string.Format("{0} on {1}:{2} -- {3}", ex.GetType().Name, ex.Source, ex.TargetSite, ex.Message), "BLManagement.Fdt1BLManager", "Uninitialize()");
+                    }
                 }
                 this.mBLDictionary.Clear();
                 this.mDatasetMapping.Clear();
@@ -227,13 +234,16 @@ namespace FA.Fdt1Impl.Environment.BLManagement
         {
             Fdt1BLContext blContext = GetBLContext(dtmSystemTag);
 
-            return blContext.GetSupportedTransfer();
+            return blContext == null ? Fdt.Dtm.SupportedTransfer.FdtSupportedTransferNONE : blContext.GetSupportedTransfer();
         }
 
         public BLLifeCycleState GetBLContextLifeCycleState(Guid dtmSystemTag)
         {
             Fdt1BLContext blContext = null;
-            this.mBLDictionary.TryGetValue(dtmSystemTag, out blContext);
+            lock (this.mBLDictionary)
+            {
+                this.mBLDictionary.TryGetValue(dtmSystemTag, out blContext);
+            }
             BLLifeCycleState state = BLLifeCycleState.NotInstantiated;
             if (blContext != null)
             {
@@ -272,7 +282,10 @@ namespace FA.Fdt1Impl.Environment.BLManagement
         {
             Fdt1BLContext BLContext = null;
 
-            this.mBLDictionary.TryGetValue(dtmSystemTag, out BLContext);
+            lock (this.mBLDictionary)
+            {
+                this.mBLDictionary.TryGetValue(dtmSystemTag, out BLContext);
+            }
 
             return BLContext;
         }

@@ -74,6 +74,12 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             Logger.LogInternalMessage(InternalLogCategory.Debug, string.Format("**** OnErrorMessage received with SystemTag : {0}, ErrorMessage = {1}",
                                       systemTag, errorMessage),
                                       LocalClassName, methodName);
+            if (RefToFdtContainer.FdtEventsListener == null)
+            {
+                Logger.LogInternalMessage(InternalLogCategory.Error,
+                           "FdtEventsListener is NULL", LocalClassName, methodName);
+                return;
+            }
             RefToFdtContainer.FdtEventsListener.FrameEvents.TraceEventsListener.TraceEvent(RefToFdtContainer.DtmSystemTag,
                                                                                             TraceEventType.Error,
                                                                                             "OnErrorMessage",
@@ -145,6 +151,12 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
                 Logger.LogInternalMessage(InternalLogCategory.Error,
                            string.Format("Given SystemTag is does not match with DtmSystemTag({0})", RefToFdtContainer.DtmSystemTag.ToString()),
                                                                                                       LocalClassName, methodName);
+                return;
+            }
+            if (RefToFdtContainer.FdtEventsListener == null)
+            {
+                Logger.LogInternalMessage(InternalLogCategory.Error,
+                           "FdtEventsListener is NULL", LocalClassName, methodName);
                 return;
             }
             Logger.LogInternalMessage(InternalLogCategory.Debug, "Calling FdtEventsListener.OnPresentationOnlineStateChanged()....",
@@ -233,6 +245,12 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             string methodName = "DerivedOnPrint";
             Logger.LogInternalMessage(InternalLogCategory.Debug, string.Format("Function STARTED with SystemTag : {0}, functionCall : {1}",
                                       systemTag, functionCall), LocalClassName, methodName);
+            if (RefToFdtContainer.FdtEventsListener == null)
+            {
+                Logger.LogInternalMessage(InternalLogCategory.Error,
+                           "FdtEventsListener is NULL", LocalClassName, methodName);
+                return;
+            }
             (RefToFdtContainer.FdtEventsListener.BLEvents as BLEventsListener).OnPrintChanged(systemTag, functionCall);
         }
 

@@ -188,6 +188,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             RefToAudittrialListener = new Fdt1DtmAudittrialListener(this);
             RefToDtmEventsListener = new Fdt1DtmEventsListener(this);
 
+            mSyncContext = SynchronizationContext.Current;
             mMainThreadId = Thread.CurrentThread.ManagedThreadId;
 
             #endregion Line By Line trace
@@ -328,7 +329,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             
             try
             {
-                if (DtmSystemTag.ToString() == systemTag 
+                if (FA.CommonUtil.Utility.StringUtility.IsEqualStringNoCase(DtmSystemTag.ToString(), systemTag)
                     && !string.IsNullOrEmpty(userMessage) && mSyncContext != null)
                 {
                     Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("Function called with \nUser Message: {0}", userMessage), this.LocalClassName, "UserDialog()");
@@ -366,9 +367,12 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
                 Process parentProcess = FA.CommonUtil.Utility.ProcesssUtility.GetParentProcess();
                 if (parentProcess != null && parentProcess.ProcessName.Equals(thisProcess.ProcessName))
                 {
+                    thisProcess.Dispose();
                     thisProcess = parentProcess;
                 }
                 DialogResult dialogResult = MessageBox.Show(thisProcess.MainWindowHandle == IntPtr.Zero ? null : new WindowWrapper(thisProcess.MainWindowHandle), str, string.IsNullOrEmpty(fdtUserMessage.title) ? string.Empty : fdtUserMessage.title, messageButton, messageImage, defaultButton);
+                thisProcess.Dispose();
+                parentProcess?.Dispose();
 
                 // DialogResult
                 fdtUserMessage = FdtContainer.ConvertMessageBoxButtonToFDT1ResultButton(fdtUserMessage, dialogResult);
@@ -841,7 +845,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
                 return null;
             }
 
-            IDtm dtmComponent = (dtmProxy as Fdt1DtmProxy).GetDtm();
+            IDtm dtmComponent = (dtmProxy as Fdt1DtmProxy)?.GetDtm();
             if (dtmComponent == null)
             {
                 Logger.LogInternalMessage(InternalLogCategory.Error, string.Format("DTM object is NULL for \nSystemTag: {0}", systemTag),

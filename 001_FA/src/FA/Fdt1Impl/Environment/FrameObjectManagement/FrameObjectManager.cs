@@ -48,7 +48,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
 
             mFrameInstanceDictionary.TryGetValue(dtmSystemTag, out aFdtFrame);
 
-            aFdtFrame.Dispose();
+            aFdtFrame?.Dispose();
 
             mFrameInstanceDictionary.Remove(dtmSystemTag);
         }

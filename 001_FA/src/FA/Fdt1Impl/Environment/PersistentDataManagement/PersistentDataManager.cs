@@ -55,6 +55,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
                                     {
                                         persistentDataId = persistentData.PersistentDataId;
                                         isNewDataset = false;
+                                        break;
                                     }
                                     else
                                         isNewDataset = true;
@@ -108,7 +109,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
         public List<PersistentDataItem> GetSerializedData(Guid persistentDataId)
         {
             PersistentData persistentData = GetDataset(persistentDataId) as PersistentData;
-            return persistentData.Serialize();
+            return persistentData?.Serialize();
         }
 
         public void OnDatasetModified(Guid datasetId, PersistentDataState persistentDataState = PersistentDataState.Modified)

@@ -58,17 +58,18 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             {
                 Logger.LogInternalMessage(InternalLogCategory.Init, string.Format("Function started"), "PersistentDataManagement.PersistentDataPropertyBag", "DeserializeDataContent()");
 
+                this.mDataContent = new List<PropertyDataItem>();
                 byte[] data = dataContent[0].Value;
 
                 try
                 {
-                    this.mDataContent = SerializationHelper.DeserializeByteStreamToObject(typeof(List<PropertyDataItem>), data) as List<PropertyDataItem>;
+                    this.mDataContent = SerializationHelper.DeserializeByteStreamToObject(typeof(List<PropertyDataItem>), data) as List<PropertyDataItem> ?? this.mDataContent;
 
                     this.DataState = dataContent[0].DataState;
                 }
                 catch (Exception e)
                 {
-                    Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(e.Message), "PersistentDataManagement.PersistentDataStream", "Seek()");
+                    Logger.LogInternalMessage(InternalLogCategory.Error, e.Message, "PersistentDataManagement.PersistentDataStream", "Seek()");
                 }
             }
             catch
@@ -107,7 +108,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception e)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(e.Message), "PersistentDataManagement.PersistentDataPropertyBag", "Read()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, e.Message, "PersistentDataManagement.PersistentDataPropertyBag", "Read()");
             }
 
             Logger.LogInternalMessage(InternalLogCategory.Init, string.Format("Function ended"), "PersistentDataManagement.PersistentDataPropertyBag", "Read()");
@@ -141,7 +142,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception e)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(e.Message), "PersistentDataManagement.PersistentDataPropertyBag", "Write()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, e.Message, "PersistentDataManagement.PersistentDataPropertyBag", "Write()");
             }
 
             Logger.LogInternalMessage(InternalLogCategory.Init, string.Format("Function ended"), "PersistentDataManagement.PersistentDataPropertyBag", "Write()");
@@ -163,6 +164,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception)
             {
+                throw;
             }
 
             dataContent.Add(new PersistentDataItem(System.Guid.NewGuid().ToString(), buffer, PersistentDataItemType.String, this.DataState));

@@ -43,7 +43,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception exception)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(exception.Message), "PersistentDataManagement.PersistentDataStream","DeserializeDataContent()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, exception.Message, "PersistentDataManagement.PersistentDataStream","DeserializeDataContent()");
             }
         }
 
@@ -67,7 +67,8 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception exception)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(exception.Message), "PersistentDataManagement.PersistentDataStream","Read()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, exception.Message, "PersistentDataManagement.PersistentDataStream","Read()");
+                throw;
             }
         }
 
@@ -91,7 +92,8 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception exception)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(exception.Message), "PersistentDataManagement.PersistentDataStream","Write()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, exception.Message, "PersistentDataManagement.PersistentDataStream","Write()");
+                throw;
             }
 
         }
@@ -114,7 +116,8 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception exception)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(exception.Message), "PersistentDataManagement.PersistentDataStream","Seek()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, exception.Message, "PersistentDataManagement.PersistentDataStream","Seek()");
+                throw;
             }
         }
 
@@ -144,13 +147,13 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             if (mDataContent == null)
                 throw new ObjectDisposedException("originalStream");
 
-            byte[] buffer = new byte[cb];
+            byte[] buffer = new byte[Math.Min(cb, 4096)];
             int bytesReadInternal = 0;
             long bytesWrittenTotal = 0;
 
             while (bytesWrittenTotal < cb)
             {
-                bytesReadInternal = mDataContent.Read(buffer, 0, (int)(cb - bytesWrittenTotal));
+                bytesReadInternal = mDataContent.Read(buffer, 0, (int)Math.Min(buffer.Length, cb - bytesWrittenTotal));
                 if (bytesReadInternal == 0)
                     break;
 
@@ -211,7 +214,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
             }
             catch (Exception exception)
             {
-                Logger.LogInternalMessage(InternalLogCategory.Error, string.Format(exception.Message), "PersistentDataManagement.PersistentDataStream", "Serialize()");
+                Logger.LogInternalMessage(InternalLogCategory.Error, exception.Message, "PersistentDataManagement.PersistentDataStream", "Serialize()");
                 storedData = null;
             }
             Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("Function ended"), "PersistentDataManagement.PersistentDataStream", "Seraialize()");

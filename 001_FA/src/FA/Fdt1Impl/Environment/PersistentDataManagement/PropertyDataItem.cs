@@ -56,7 +56,7 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
         /// <param name="propValue">The prop value.</param>
         public PropertyDataItem(string propName, object propValue)
         {
-            if (propName != null && propValue != null)
+            if (propName != null)
             {
                 this.PropertyName = propName;
                 this.PropertyValue = propValue;
