@@ -11,7 +11,11 @@ namespace FA.Fdt1Impl.Tests
         {
             string blKey = Frame.Load("Modem", "StandIn.HartCommDtm/stream");
             var service = Frame.Provider.NetworkScanService;
-            return service.EndStatusUpdate(service.BeginStatusUpdate(blKey, protocolId, "HART1", address, null, null, null));
+            var calledBack = new ManualResetEventSlim();
+            FADeviceScanInfoItem device = service.EndStatusUpdate(service.BeginStatusUpdate(blKey, protocolId, "HART1", address, null,
+                asyncResult => { if ("state".Equals(asyncResult.AsyncState)) calledBack.Set(); }, "state"));
+            Assert.True(calledBack.Wait(5000));
+            return device;
         }
 
         [Fact]
@@ -19,17 +23,6 @@ namespace FA.Fdt1Impl.Tests
         {
             FADeviceScanInfoItem device = Status(Jobs.HartProtocolId, "2");
             Assert.Equal("38 12 TT-202", string.Join(" ", device.ManufacturerId, device.Model, device.DeviceTag));
-        }
-
-        [Fact]
-        public void StatusUpdateCallsTheCallerBackWithItsState()
-        {
-            var service = Frame.Provider.NetworkScanService;
-            var calledBack = new ManualResetEventSlim();
-            IAsyncResult result = service.BeginStatusUpdate(Frame.Load("Modem", "StandIn.HartCommDtm/stream"), Jobs.HartProtocolId, "HART1", "2", null,
-                asyncResult => { if ("state".Equals(asyncResult.AsyncState)) calledBack.Set(); }, "state");
-            Assert.True(calledBack.Wait(5000));
-            Assert.Equal("TT-202", service.EndStatusUpdate(result).DeviceTag);
         }
 
         [Fact]

@@ -239,11 +239,7 @@ namespace FA.Fdt1Impl.Environment.BLManagement
 
         public BLLifeCycleState GetBLContextLifeCycleState(Guid dtmSystemTag)
         {
-            Fdt1BLContext blContext = null;
-            lock (this.mBLDictionary)
-            {
-                this.mBLDictionary.TryGetValue(dtmSystemTag, out blContext);
-            }
+            Fdt1BLContext blContext = GetBLContext(dtmSystemTag);
             BLLifeCycleState state = BLLifeCycleState.NotInstantiated;
             if (blContext != null)
             {
