@@ -21,10 +21,10 @@ base.InitializeComponent();
 			this.comboBoxTable.LoadDataRow(new object[] {".","_NULL","",""}, true);
 			this.comboBoxTable.EndLoadData();
 			
-((Common.Engineer)((Common.AyUserControl)this.Panel0).Engineer).ReputBeginAll(new Common.RouteArgs(this));this.Panel0.Name="Panel0";
+this.Panel0.Engineer.ReputBeginAll(new Common.RouteArgs(this));this.Panel0.Name="Panel0";
 this.Panel0.Text="基本信息";
 this.Panel0.AyLayout.DefaultBounds = new System.Drawing.Rectangle(-1, -1, 1, 1);
-this.Panel0.Raio = 1f;
+this.Panel0.Ratio = 1f;
 this.Panel0.ColumnsCount=3;
 			
 			
@@ -766,7 +766,7 @@ this.Items.Add(this.B36_item);
 			this.B37_item.AyLayout.DefaultBounds = new System.Drawing.Rectangle(-1, -1, 1, 1);
 			this.Panel0.Add(this.B37_item);
 this.Items.Add(this.B37_item);
-((Common.Engineer)((Common.AyUserControl)this.Panel0).Engineer).ReputEndAll(new Common.RouteArgs(this));this.PanelViewRow.Controls.Add(this.Panel0);
+this.Panel0.Engineer.ReputEndAll(new Common.RouteArgs(this));this.PanelViewRow.Controls.Add(this.Panel0);
 this.Title="表2";
 }}
 }

@@ -39,13 +39,13 @@ namespace FA.FiInb
             ValueChanged?.Invoke(sender, e);
         }
 
-        /// <summary>Puts the row's panels side by side, each as wide as its share (Raio) of the row.</summary>
+        /// <summary>Puts the row's panels side by side, each as wide as its share (Ratio) of the row.</summary>
         private void OnViewRowLayout(object sender, LayoutEventArgs e)
         {
             int x = 0;
             foreach (AyPanel panel in PanelViewRow.Controls)
             {
-                panel.SetBounds(x, 0, (int)(PanelViewRow.ClientSize.Width * panel.Raio), panel.Height);
+                panel.SetBounds(x, 0, (int)(PanelViewRow.ClientSize.Width * panel.Ratio), panel.Height);
                 x += panel.Width;
             }
         }

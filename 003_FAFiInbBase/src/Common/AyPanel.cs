@@ -12,7 +12,7 @@ namespace Common
         public int ColumnsCount { get; set; } = 1;
 
         /// <summary>Share of its view row's width that the panel takes.</summary>
-        public float Raio { get; set; } = 1f;
+        public float Ratio { get; set; } = 1f;
 
         public void Add(AyUserControl control)
         {
