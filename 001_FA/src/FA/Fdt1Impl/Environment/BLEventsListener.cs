@@ -73,9 +73,9 @@ namespace FA.Fdt1Impl.Environment
                                }
                                mFdtSPDeviceInstanceEvents.OnAddressInfoChanged(sBlKey, guidcommunicationId, changedDeviceAddressesList);
                            }
-                           catch (Exception ex3)
+                           catch (Exception ex)
                            {
-                               Logger.LogInternalMessage(InternalLogCategory.DebugInfo, String.Format("Failed to call OnAddressInfoChanged : {0}", ex3.Message), "Fdt1Impl.Environment.BLEventsListener", "OnAddressInfoChanged()");
+                               Logger.LogInternalMessage(InternalLogCategory.DebugInfo, String.Format("Failed to call OnAddressInfoChanged : {0}", ex.Message), "Fdt1Impl.Environment.BLEventsListener", "OnAddressInfoChanged()");
                            }
                        }
                    }
@@ -194,13 +194,12 @@ namespace FA.Fdt1Impl.Environment
                                         Logger.LogInternalMessage(InternalLogCategory.DebugInfo, String.Format("Calling OnChildParameterChanged to : {0} for child {1}", parentSystemTag.ToString(), systemTag), "Fdt1Impl.Environment.BLEventsListener", "OnParameterChanged()");
                                         iParentFdtEvents.OnChildParameterChanged(systemTag);
                                     }
-                                    catch (Exception ex2)
+                                    catch (Exception ex)
                                     {
-                                        Logger.LogInternalMessage(InternalLogCategory.Warning, String.Format("Failed to call OnChildParameterChanged to {0} for child {1} with exception message : {2}", parentSystemTag.ToString(), systemTag, ex2.Message), "Fdt1Impl.Environment.BLEventsListener", "OnParameterChanged()");
+                                        Logger.LogInternalMessage(InternalLogCategory.Warning, String.Format("Failed to call OnChildParameterChanged to {0} for child {1} with exception message : {2}", parentSystemTag.ToString(), systemTag, ex.Message), "Fdt1Impl.Environment.BLEventsListener", "OnParameterChanged()");
                                     }
                                 });
-                                Action actCall = action;
-                                actCall.BeginInvoke(null, null);
+                                action.BeginInvoke(null, null);
                             }
                         }
                     }

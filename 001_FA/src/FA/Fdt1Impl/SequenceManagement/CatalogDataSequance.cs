@@ -213,19 +213,19 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                             if (lstCatalogData != null && lstCatalogData.Count > 0)
                             {
-                                foreach (CatalogData catalogDataVar in lstCatalogData)
+                                foreach (CatalogData catalogData in lstCatalogData)
                                 {
-                                    this.mDtmCatalogData.Add(Guid.NewGuid().ToString(), catalogDataVar);
+                                    this.mDtmCatalogData.Add(Guid.NewGuid().ToString(), catalogData);
 
                                     //Append the supported protocols.
-                                    this.AppendSupportedProtocols(catalogDataVar);
+                                    this.AppendSupportedProtocols(catalogData);
 
                                     FAProgressInfo progressInfo = new FAProgressInfo();
 
                                     double percent = (double)(this.mTotalDtmCount - this.mRunningDtmCounter) / this.mTotalDtmCount * 100;
 
                                     progressInfo.PercentComplete = (int)percent;
-                                    progressInfo.Message = catalogDataVar.CatalogName;
+                                    progressInfo.Message = catalogData.CatalogName;
 
                                     Logger.LogInternalMessage(InternalLogCategory.Debug,
                                                     string.Format("Adding to catalog data list: " +
@@ -234,7 +234,7 @@ namespace FA.Fdt1Impl.SequenceManagement
                                                                 "\nPercentage in double: {2} " +
                                                                 "\nPercentage: {3}"
                                                                 , clsIdArr[0].ToString()
-                                                                , catalogDataVar.CatalogName
+                                                                , catalogData.CatalogName
                                                                 , percent.ToString()
                                                                 , progressInfo.PercentComplete.ToString())
                                                     , this.CLASS_NAME, "GetDTMCatalogDataFromExe()");
@@ -426,10 +426,10 @@ namespace FA.Fdt1Impl.SequenceManagement
                         serviceReference = this.GetServiceReference(serviceClient);
                         break;
                     }
-                    catch (Exception e1)
+                    catch (Exception ex)
                     {
                         Logger.LogInternalMessage(InternalLogCategory.Error,
-                            e1.Message
+                            ex.Message
                             , this.CLASS_NAME, "CreateCatalogBuilderWCF()");
 
                         if (retryCount == 0)
@@ -524,31 +524,31 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                 if (dtmInfo.DtmInfo.DtmDeviceTypes != null && dtmInfo.DtmInfo.DtmDeviceTypes[0].DtmDeviceType != null)
                 {
-                    foreach (FDTDataTypesSchema.DtmDeviceType dtmDeviceTypeVar in dtmInfo.DtmInfo.DtmDeviceTypes[0].DtmDeviceType)
+                    foreach (FDTDataTypesSchema.DtmDeviceType dtmDeviceType in dtmInfo.DtmInfo.DtmDeviceTypes[0].DtmDeviceType)
                     {
                         Fdt1CatalogData fdt1CatalogData = new Fdt1CatalogData();
 
                         //Create DTM init data from the DtmDeviceType
                         DTMInitSchema.FDT dtmInitObj = new DTMInitSchema.FDT();
-                        dtmInitObj.DtmDeviceType = dtmDeviceTypeVar;
+                        dtmInitObj.DtmDeviceType = dtmDeviceType;
 
                         fdt1CatalogData.DtmInitData = Fdt1DataTypeUtility.SerializeToXml<DTMInitSchema.FDT>(dtmInitObj);
 
                         fdt1CatalogData.ProgId = progId;
-                        fdt1CatalogData.CatalogName = (dtmDeviceTypeVar == null || dtmDeviceTypeVar.VersionInformation == null) ? string.Empty : dtmDeviceTypeVar.VersionInformation.name;
+                        fdt1CatalogData.CatalogName = (dtmDeviceType == null || dtmDeviceType.VersionInformation == null) ? string.Empty : dtmDeviceType.VersionInformation.name;
                         fdt1CatalogData.DtmId = this.GetClassID(classID);
-                        fdt1CatalogData.DtmBitmapPath = (dtmDeviceTypeVar.DeviceBitmap == null) ? string.Empty : dtmDeviceTypeVar.DeviceBitmap[0].path;
+                        fdt1CatalogData.DtmBitmapPath = (dtmDeviceType.DeviceBitmap == null) ? string.Empty : dtmDeviceType.DeviceBitmap[0].path;
                         fdt1CatalogData.PersistentDataType = persistentDataType;
                         fdt1CatalogData.DtmCategoryId = "";
 
                         try
                         {
-                            fdt1CatalogData.VendorId =  (dtmDeviceTypeVar == null) ? 0 : Convert.ToInt32(dtmDeviceTypeVar.manufacturerId);
+                            fdt1CatalogData.VendorId =  (dtmDeviceType == null) ? 0 : Convert.ToInt32(dtmDeviceType.manufacturerId);
                         }
                         catch
                         {
                             Logger.LogInternalMessage(InternalLogCategory.Error,
-                                string.Format("Failed to convert manufacturerId : {0}", dtmDeviceTypeVar.manufacturerId.ToString())
+                                string.Format("Failed to convert manufacturerId : {0}", dtmDeviceType.manufacturerId.ToString())
                                 , "CatalogDataSequence", "GetFdt1CatalogDataFromXML");
 
                             fdt1CatalogData.VendorId = 0;
@@ -556,32 +556,32 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                         try
                         {
-                            fdt1CatalogData.ModelId = (dtmDeviceTypeVar == null) ? 0 : Convert.ToInt32(dtmDeviceTypeVar.deviceTypeId);
+                            fdt1CatalogData.ModelId = (dtmDeviceType == null) ? 0 : Convert.ToInt32(dtmDeviceType.deviceTypeId);
                         }
                         catch
                         {
                             Logger.LogInternalMessage(InternalLogCategory.Error,
-                                string.Format("Failed to convert modelId : {0}", dtmDeviceTypeVar.deviceTypeId.ToString())
+                                string.Format("Failed to convert modelId : {0}", dtmDeviceType.deviceTypeId.ToString())
                                 , "CatalogDataSequence", "GetFdt1CatalogDataFromXML");
 
                             fdt1CatalogData.ModelId = 0;
                         }
 
-                        if (dtmDeviceTypeVar.VersionInformation != null)
+                        if (dtmDeviceType.VersionInformation != null)
                         {
-                            fdt1CatalogData.ProductVendor = dtmDeviceTypeVar.VersionInformation.vendor;
-                            fdt1CatalogData.ProductModel = dtmDeviceTypeVar.VersionInformation.name;
-                            fdt1CatalogData.ProductRevision = string.IsNullOrEmpty(dtmDeviceTypeVar.VersionInformation.version) ? string.Empty : dtmDeviceTypeVar.VersionInformation.version.Trim();
+                            fdt1CatalogData.ProductVendor = dtmDeviceType.VersionInformation.vendor;
+                            fdt1CatalogData.ProductModel = dtmDeviceType.VersionInformation.name;
+                            fdt1CatalogData.ProductRevision = string.IsNullOrEmpty(dtmDeviceType.VersionInformation.version) ? string.Empty : dtmDeviceType.VersionInformation.version.Trim();
                         }
 
                         //Fill the protocols.
-                        FillBusCategory(fdt1CatalogData, dtmDeviceTypeVar.BusCategories);
+                        FillBusCategory(fdt1CatalogData, dtmDeviceType.BusCategories);
 
                         //Fill the DTM type.
                         fdt1CatalogData.DtmCategory = this.GetDtmCategory(fdt1CatalogData);
 
                         //Fill device icon path.
-                        this.FillDeviceIconPath(fdt1CatalogData, dtmDeviceTypeVar.DeviceIcon);
+                        this.FillDeviceIconPath(fdt1CatalogData, dtmDeviceType.DeviceIcon);
                         
                         //Add the created cat data to a list.
                         lstCatalogData.Add(fdt1CatalogData);
@@ -633,9 +633,9 @@ namespace FA.Fdt1Impl.SequenceManagement
                         Directory.CreateDirectory(schemaFileCopyFolder);
                     }
 
-                    foreach (FileInfo fileInfoVar in fileInfos)
+                    foreach (FileInfo fileInfo in fileInfos)
                     {
-                        File.Copy(fileInfoVar.FullName, Path.Combine(schemaFileCopyFolder, fileInfoVar.Name), true);
+                        File.Copy(fileInfo.FullName, Path.Combine(schemaFileCopyFolder, fileInfo.Name), true);
                     }
                 }
                 catch (Exception e)
@@ -802,9 +802,9 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                 var portNumber = ConfigUtility.GetInstance().CommonConfigUtility.GetValueFromKey("CatalogHelperPortNumber", "34433");
 
-                var serviceAddress1 = "FDTCatalogHelper";
+                var serviceAddress = "FDTCatalogHelper";
 
-                mEndPointAddress = WCFConfigHelper.GetEndPointAddress(BindingType.NetTcp, machineName, portNumber, serviceAddress1);
+                mEndPointAddress = WCFConfigHelper.GetEndPointAddress(BindingType.NetTcp, machineName, portNumber, serviceAddress);
 
                 WCFConfigHelper.GetNetTcpBinding(ref mNetTcpBinding);
 
@@ -906,10 +906,10 @@ namespace FA.Fdt1Impl.SequenceManagement
 
                     tcpFactory = new ChannelFactory<IFDTCatalogHelper>(netTcpBinding, endPointAddress);
                 }
-                catch (ArgumentNullException ex1)
+                catch (ArgumentNullException ex)
                 {
                     Logger.LogInternalMessage(InternalLogCategory.Exception,
-                                        string.Format("{0} on {1}:{2} -- {3}", ex1.GetType().Name, ex1.Source, ex1.TargetSite, ex1.Message)
+                                        string.Format("{0} on {1}:{2} -- {3}", ex.GetType().Name, ex.Source, ex.TargetSite, ex.Message)
                                         , GetType().FullName, System.Reflection.MethodBase.GetCurrentMethod().Name);
                     throw;
                 }

@@ -448,14 +448,14 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
                     OnProgressEvent(string.Format(Resources.IDS_SCAN_PROGRESS_GET_ADD_INFO_DEVICE_WAIT, counter + 1), mTotalProgressPercent);
                     Logger.LogInternalMessage(InternalLogCategory.Info, string.Format("IsGetDetails: {0}", IsGetDetails), "FdtImpl.SequenceManagement.ScanFdtSequence", "GetIdentifications()");
                     // Create and invoke get identification sequence = the heart of getting detailed information
-                    Sequence getIdentificationSequence = SequenceManager.CreateSequence(typeof(GetFdt1IdentificationSequence));
+                    GetFdt1IdentificationSequence getIdentificationSequence = SequenceManager.CreateSequence(typeof(GetFdt1IdentificationSequence)) as GetFdt1IdentificationSequence;
     
-                    ((GetFdt1IdentificationSequence)getIdentificationSequence).BLKey = BLKey;
-                    ((GetFdt1IdentificationSequence)getIdentificationSequence).ChannelId = ChannelId;
-                    ((GetFdt1IdentificationSequence)getIdentificationSequence).ProtocolId = ProtocolId;
-                    ((GetFdt1IdentificationSequence)getIdentificationSequence).DeviceInfoXml = response;
-                    ((GetFdt1IdentificationSequence)getIdentificationSequence).IdentificationsHandler = identificationsHandler;
-                    ((GetFdt1IdentificationSequence)getIdentificationSequence).IsGetDetails = IsGetDetails;
+                    getIdentificationSequence.BLKey = BLKey;
+                    getIdentificationSequence.ChannelId = ChannelId;
+                    getIdentificationSequence.ProtocolId = ProtocolId;
+                    getIdentificationSequence.DeviceInfoXml = response;
+                    getIdentificationSequence.IdentificationsHandler = identificationsHandler;
+                    getIdentificationSequence.IsGetDetails = IsGetDetails;
                     mGetIdentificationSequenceId = getIdentificationSequence.SequenceId;
                     mGetIdentificationTransId = Guid.NewGuid();
                     IAsyncResult asyncResult = SequenceManager.BeginSequence(getIdentificationSequence.SequenceId, null, null);
@@ -611,13 +611,13 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
                     try
                     {
 
-                        Sequence getIdentificationSequence = SequenceManager.CreateSequence(typeof(GetFdt1IdentificationSequence));
-                        ((GetFdt1IdentificationSequence)getIdentificationSequence).BLKey = BLKey;
-                        ((GetFdt1IdentificationSequence)getIdentificationSequence).ChannelId = ChannelId;
-                        ((GetFdt1IdentificationSequence)getIdentificationSequence).ProtocolId = ProtocolId;
-                        ((GetFdt1IdentificationSequence)getIdentificationSequence).DeviceInfoXml = string.Format("FDT121Tag=\"{0}\"", scanItems[itemIndex].DeviceTag);
-                        ((GetFdt1IdentificationSequence)getIdentificationSequence).IdentificationsHandler = identificationHandler;
-                        ((GetFdt1IdentificationSequence)getIdentificationSequence).Address = scanItems[itemIndex].AddressInfo.DeviceAddresses.FirstOrDefault().Address;
+                        GetFdt1IdentificationSequence getIdentificationSequence = SequenceManager.CreateSequence(typeof(GetFdt1IdentificationSequence)) as GetFdt1IdentificationSequence;
+                        getIdentificationSequence.BLKey = BLKey;
+                        getIdentificationSequence.ChannelId = ChannelId;
+                        getIdentificationSequence.ProtocolId = ProtocolId;
+                        getIdentificationSequence.DeviceInfoXml = string.Format("FDT121Tag=\"{0}\"", scanItems[itemIndex].DeviceTag);
+                        getIdentificationSequence.IdentificationsHandler = identificationHandler;
+                        getIdentificationSequence.Address = scanItems[itemIndex].AddressInfo.DeviceAddresses.FirstOrDefault().Address;
                         IAsyncResult asyncResult = SequenceManager.BeginSequence(getIdentificationSequence.SequenceId, null, null);
                         mGetIdentificationTransId = Guid.NewGuid();
                         mAsyncResult.WaitCancelTerminate(asyncResult, mGetIdentificationTransId, CancelOperation, mScanTimeOut);

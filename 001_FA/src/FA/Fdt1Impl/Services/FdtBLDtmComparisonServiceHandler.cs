@@ -27,11 +27,11 @@ namespace FA.Fdt1Impl.Services
         #region IFdtBLComparisonService Implementation ...
         public IAsyncResult BeginCompareOfflineData(string BLKey, IBulkDataReader bulkDataReader, PersistentDatasetInfo dataToBeCompared, Guid datasetFormatId, FAProgressCallback progress, AsyncCallback callback, object asyncState)
         {
-            Sequence sequence = SequenceManager.CreateSequence(typeof(OfflineComparisonSequence));
-            (sequence as OfflineComparisonSequence).BLKey = BLKey;
-            (sequence as OfflineComparisonSequence).DataToBeCompared = dataToBeCompared;
-            (sequence as OfflineComparisonSequence).Progress = progress;
-            (sequence as OfflineComparisonSequence).DatasetFormatId = datasetFormatId;
+            OfflineComparisonSequence sequence = SequenceManager.CreateSequence(typeof(OfflineComparisonSequence)) as OfflineComparisonSequence;
+            sequence.BLKey = BLKey;
+            sequence.DataToBeCompared = dataToBeCompared;
+            sequence.Progress = progress;
+            sequence.DatasetFormatId = datasetFormatId;
 
             return SequenceManager.BeginSequence(sequence.SequenceId, callback, asyncState, false);
         }

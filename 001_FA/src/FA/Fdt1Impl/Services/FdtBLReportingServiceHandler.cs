@@ -39,10 +39,10 @@ namespace FA.Fdt1Impl.Services
 
         public IAsyncResult BeginGenerateReport(string BLKey, int reportId, Uri reportUri, FAProgressCallback progress, AsyncCallback callback, object asyncState)
         {
-            Sequence fdtSeq = SequenceManager.CreateSequence(typeof(SequenceManagement.ReportingFdtSequence));
-            ((SequenceManagement.ReportingFdtSequence)fdtSeq).BLKey = BLKey;
-            ((SequenceManagement.ReportingFdtSequence)fdtSeq).Progress = progress;
-            ((SequenceManagement.ReportingFdtSequence)fdtSeq).ReportId = reportId;
+            SequenceManagement.ReportingFdtSequence fdtSeq = SequenceManager.CreateSequence(typeof(SequenceManagement.ReportingFdtSequence)) as SequenceManagement.ReportingFdtSequence;
+            fdtSeq.BLKey = BLKey;
+            fdtSeq.Progress = progress;
+            fdtSeq.ReportId = reportId;
 
             return SequenceManager.BeginSequence(fdtSeq.SequenceId, callback, asyncState, false);
         }

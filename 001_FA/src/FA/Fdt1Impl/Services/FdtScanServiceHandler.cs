@@ -27,12 +27,12 @@ namespace FA.Fdt1Impl.Services
         public IAsyncResult BeginScan(string BLKey, string protocolName, string channelId, int dtmScanRequestTimeout,
                                       FAProgressCallback progress, AsyncCallback callback, object asyncState)
         {
-            Sequence sequence = SequenceManager.CreateSequence(typeof(ScanFdtSequence));
-            (sequence as ScanFdtSequence).BLKey = BLKey;
-            (sequence as ScanFdtSequence).Progress = progress;
-            (sequence as ScanFdtSequence).ProtocolId = protocolName;
-            (sequence as ScanFdtSequence).ChannelId = channelId;
-            (sequence as ScanFdtSequence).DtmScanRequestTimeout = dtmScanRequestTimeout;
+            ScanFdtSequence sequence = SequenceManager.CreateSequence(typeof(ScanFdtSequence)) as ScanFdtSequence;
+            sequence.BLKey = BLKey;
+            sequence.Progress = progress;
+            sequence.ProtocolId = protocolName;
+            sequence.ChannelId = channelId;
+            sequence.DtmScanRequestTimeout = dtmScanRequestTimeout;
             //Sequence is started under Main message queue thread. Methods may return results async and needs to be run under
             //iscurrent/main worker thread loop to avoid Apartment state errors. Setting the IsDispatcher flag as false ensures
             //that IsWorkerThread is set to false and the following code is executed under Dispatcher thread
@@ -94,13 +94,13 @@ namespace FA.Fdt1Impl.Services
         #region IFdtNetworkScanService2 methods
         public IAsyncResult BeginScan2(string BLKey, string protocolName, string channelId, int dtmScanRequestTimeout, bool isGetDetails, FAProgressCallback progress, AsyncCallback callback, object asyncState)
         {
-            Sequence sequence = SequenceManager.CreateSequence(typeof(ScanFdtSequence));
-            (sequence as ScanFdtSequence).BLKey = BLKey;
-            (sequence as ScanFdtSequence).Progress = progress;
-            (sequence as ScanFdtSequence).ProtocolId = protocolName;
-            (sequence as ScanFdtSequence).ChannelId = channelId;
-            (sequence as ScanFdtSequence).DtmScanRequestTimeout = dtmScanRequestTimeout;
-            (sequence as ScanFdtSequence).IsGetDetails = isGetDetails;
+            ScanFdtSequence sequence = SequenceManager.CreateSequence(typeof(ScanFdtSequence)) as ScanFdtSequence;
+            sequence.BLKey = BLKey;
+            sequence.Progress = progress;
+            sequence.ProtocolId = protocolName;
+            sequence.ChannelId = channelId;
+            sequence.DtmScanRequestTimeout = dtmScanRequestTimeout;
+            sequence.IsGetDetails = isGetDetails;
             if (asyncState != null)
             {
                 Logger.LogInternalMessage(InternalLogCategory.Debug, string.Format("IsGetDetails: {0}", asyncState),
@@ -181,13 +181,13 @@ namespace FA.Fdt1Impl.Services
                                                                           BLKey, protocolId, channelId, address),
                                                         CLASS_NAME, "BeginStatusUpdate()");
             IFdt1Identification IdentHandler = FA.Fdt1Impl.CommonUtility.Fdt1IdentificationFactory.CreateFdt1IdentHandler(protocolId);
-            Sequence sequence = SequenceManager.CreateSequence(typeof(GetFdt1IdentificationSequence));
-            (sequence as GetFdt1IdentificationSequence).BLKey = BLKey;
-            (sequence as GetFdt1IdentificationSequence).ChannelId = channelId;
-            (sequence as GetFdt1IdentificationSequence).ProtocolId = protocolId;
-            (sequence as GetFdt1IdentificationSequence).DeviceInfoXml = String.Empty;
-            (sequence as GetFdt1IdentificationSequence).IdentificationsHandler = IdentHandler;
-            (sequence as GetFdt1IdentificationSequence).Address = address;
+            GetFdt1IdentificationSequence sequence = SequenceManager.CreateSequence(typeof(GetFdt1IdentificationSequence)) as GetFdt1IdentificationSequence;
+            sequence.BLKey = BLKey;
+            sequence.ChannelId = channelId;
+            sequence.ProtocolId = protocolId;
+            sequence.DeviceInfoXml = String.Empty;
+            sequence.IdentificationsHandler = IdentHandler;
+            sequence.Address = address;
             //Sequence is started under Main message queue thread. Methods may return results async and needs to be run under
             //iscurrent/main worker thread loop to avoid Apartment state errors. Setting the IsDispatcher flag as false ensures
             //that IsWorkerThread is set to false and the following code is executed under Dispatcher thread
