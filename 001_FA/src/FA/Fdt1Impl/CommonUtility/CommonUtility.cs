@@ -82,8 +82,7 @@ namespace FA.Fdt1Impl.CommonUtility
         /// <returns></returns>
         public static string GenerateDeviceListSchema(List<string> BLKeys)
         {
-            string sBlKeyXml = string.Empty;
-            return sBlKeyXml;
+            return string.Empty;
         }
     }
 

@@ -48,8 +48,7 @@ using FA.FrameCommon.Utility;
                     DTMFunctionsSchema.FDT DTMFunctions = XMLSerializeDeserializeUtility.XmlDeserializeFromString<DTMFunctionsSchema.FDT>(strDtmFunctionsXml.Trim());
                     m_functionInfo = new FunctionInfo();
 
-                    FdtList<FunctionItem> l_functionItems = CreateFunctions(DTMFunctions.Functions).FunctionItems;
-                    m_functionInfo.FunctionItems = l_functionItems;
+                    m_functionInfo.FunctionItems = CreateFunctions(DTMFunctions.Functions).FunctionItems;
                 }
                 catch (Exception)
                 {

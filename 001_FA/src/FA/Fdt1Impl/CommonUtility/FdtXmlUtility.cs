@@ -101,8 +101,7 @@ namespace FA.Fdt1Impl.CommonUtility
         {
             string strToReplace = "<FDT xmlns=\"x-schema:DTMInformationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\" xmlns:fdtappid=\"x-schema:FDTApplicationIdSchema.xml\">";
             string strReplaceWith = "<FDT xmlns=\"x-schema:DTMInitSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\" xmlns:dtminfo=\"x-schema:DTMInformationSchema.xml\">";
-            string finalXml = oriXml.Replace(strToReplace, strReplaceWith);
-            return finalXml;
+            return oriXml.Replace(strToReplace, strReplaceWith);
         }
 
         public static string GenerateSupportedProtocolsXml(List<string> supportedProtocols)

@@ -18,7 +18,7 @@ namespace FA.Fdt1Impl.CommonUtility
 
         public static uint CLSCTX_INPROC_SERVER
         {
-            get { return (uint)1; }
+            get { return (uint)Com.CLSCTX.CLSCTX_INPROC_SERVER; }
         }
 
         public static Guid IID_IUnknown

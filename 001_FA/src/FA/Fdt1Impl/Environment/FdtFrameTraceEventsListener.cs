@@ -44,8 +44,7 @@ namespace FA.Fdt1Impl.Environment
         private string GetBLKeyFromDtmSystemTag(Guid dtmSystemTag)
         {
             IDtmSystemTagMapping map = (mEnv as Fdt1ServiceProvider).DtmSystemTagMap;
-            string BLKey = map.GetBLKeyFromDtmSystemTag(dtmSystemTag);
-            return BLKey;
+            return map.GetBLKeyFromDtmSystemTag(dtmSystemTag);
         }
     }
 

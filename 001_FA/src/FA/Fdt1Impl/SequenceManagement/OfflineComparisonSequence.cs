@@ -278,18 +278,15 @@ namespace FA.Fdt1Impl.SequenceManagement
                     }
                     if (x.Value.Variant.NumberData != null)
                     {
-                        string aa = x.Value.Variant.NumberData.number.ToString();
-                        value = aa;
+                        value = x.Value.Variant.NumberData.number.ToString();
                     }
                     if (x.Value.Variant.StringData != null)
                     {
-                        string aa = x.Value.Variant.StringData.@string ;
-                        value = aa;
+                        value = x.Value.Variant.StringData.@string;
                     }
                     if (x.Value.Variant.TimeData != null)
                     {
-                        string aa = x.Value.Variant.TimeData.time.ToShortDateString();
-                        value = aa;
+                        value = x.Value.Variant.TimeData.time.ToShortDateString();
                     }
                 }
             }

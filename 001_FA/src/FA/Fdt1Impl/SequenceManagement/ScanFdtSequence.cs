@@ -112,8 +112,8 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
         protected override void DoWork()
         {
             Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Executing Scan Request. ChannelID {0} BLKey: {1}", ChannelId, BLKey), "FdtImpl.SequenceManagement.ScanFdtSequence", "DoWork()");
-            var fdtChannelScan = default(IFdtChannelScan);
-            var retryCount = default(int);
+            IFdtChannelScan fdtChannelScan = null;
+            int retryCount = 0;
             var scanRequestXml = string.Empty;
 
             try

@@ -218,8 +218,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
         {
             try
             {
-                DTMAuditTrailSchema.FDT Fdt1Audittrial = FA.FrameCommon.Utility.XMLSerializeDeserializeUtility.XmlDeserializeFromString<DTMAuditTrailSchema.FDT>(auditTrailXml);
-                return Fdt1Audittrial;
+                return FA.FrameCommon.Utility.XMLSerializeDeserializeUtility.XmlDeserializeFromString<DTMAuditTrailSchema.FDT>(auditTrailXml);
             }
             catch (Exception exception)
             {
