@@ -213,39 +213,32 @@ using FA.FrameCommon.Utility;
             FdtList<FunctionItem> functionItems = new FdtList<FunctionItem>();
 
             // Create function from function xml of "Functions"
-            FunctionItem functionFunc;
             if (fdt1Functions.FunctionsList != null)
             {
                 foreach (DTMFunctionsSchema.Functions functions in fdt1Functions.FunctionsList)
                 {
-                    functionFunc = CreateFunctions(functions);
-                    functionItems.Add(functionFunc);
+                    functionItems.Add(CreateFunctions(functions));
                 }
             }
             // Create function from function xml of "Standard function"
-            FunctionItem standardFunc;
             if (fdt1Functions.StandardFunctions != null)
             {
                 foreach (DTMFunctionsSchema.StandardFunctions standardFunction in fdt1Functions.StandardFunctions)
                 {
-                    standardFunc = CreateStandardFunctions(standardFunction);
-                    functionItems.Add(standardFunc);
+                    functionItems.Add(CreateStandardFunctions(standardFunction));
                 }
             }
             // Create function from function xml of  "Standard function"
-            FunctionItem standardFuncFunction;
             if (fdt1Functions.StandardFunction != null)
             {
                 foreach (DTMFunctionsSchema.StandardFunction standardFunction in fdt1Functions.StandardFunction)
                 {
-                    standardFuncFunction = CreateFunctionItemFromStandardFunction(standardFunction);
-                    functionItems.Add(standardFuncFunction);
+                    functionItems.Add(CreateFunctionItemFromStandardFunction(standardFunction));
                 }
             }
 
             // iterate through function list
             // Create function from function xml of "Function"
-            FunctionItem commandFunction;
             if (fdt1Functions.Function != null)
             {
                 foreach (DTMFunctionsSchema.Function function in fdt1Functions.Function)
@@ -256,19 +249,16 @@ using FA.FrameCommon.Utility;
                     }
                     else
                     {
-                        commandFunction = CreateFunctionItemFromFunction(function, null);
-                        functionItems.Add(commandFunction);
+                        functionItems.Add(CreateFunctionItemFromFunction(function, null));
                     }
                 }
             }
             // Create function from function xml of "Document"
-            FunctionItem documentFunc;
             if (fdt1Functions.Document != null)
             {
                 foreach (DTMFunctionsSchema.Document document in fdt1Functions.Document)
                 {
-                    documentFunc = CreateDocumentfunction(document);
-                    functionItems.Add(documentFunc);
+                    functionItems.Add(CreateDocumentfunction(document));
                 }
             }
             functionGroup.FunctionItems = functionItems;
@@ -292,22 +282,18 @@ using FA.FrameCommon.Utility;
             FdtList<FunctionItem> functionItems = new FdtList<FunctionItem>();
 
             // Create function from function xml of "Function"
-            FunctionItem functionFunction;
             if (StandardFunctions.Function != null)
             {
                 foreach (DTMFunctionsSchema.Function function in StandardFunctions.Function)
                 {
-                    functionFunction = CreateFunctionItemFromFunction(function, null);
-                    functionItems.Add(functionFunction);
+                    functionItems.Add(CreateFunctionItemFromFunction(function, null));
                 }
             }
-            FunctionItem functionsFunction;
             if (StandardFunctions.Functions != null)
             {
                 foreach (DTMFunctionsSchema.Functions function in StandardFunctions.Functions)
                 {
-                    functionsFunction = CreateFunctions(function);
-                    functionItems.Add(functionsFunction);
+                    functionItems.Add(CreateFunctions(function));
                 }
             }
             functionGroup.FunctionItems = functionItems;
