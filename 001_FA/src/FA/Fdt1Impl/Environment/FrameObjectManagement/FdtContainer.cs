@@ -68,19 +68,19 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
         public bool IsDisposed { get; private set; }
 
         /// Indicates the Device Id of the FDT device
-        public string mDeviceId { get; private set; }
+        public string DeviceId { get; private set; }
 
         /// Unique value for the Device Tag
-        public string mDeviceTag { get; private set; }
+        public string DeviceTag { get; private set; }
 
         /// Represents the ID of the manufacturer
-        public int mManufacturerId { get; private set; }
+        public int ManufacturerId { get; private set; }
 
         /// Represents the type ID of the device to which the communication is required
-        public int mDeviceTypeId { get; private set; }
+        public int DeviceTypeId { get; private set; }
 
         /// Represents the revision of the device to which the communication is required
-        public int mDeviceRevision { get; private set; }
+        public int DeviceRevision { get; private set; }
 
         /// <summary>
         /// Class name for logging purpose
@@ -241,11 +241,11 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
         /// <param name="deviceRevision">Revision type identification number</param>
         public void Initialize(string deviceId, string deviceTag, int manufacturerId, int deviceTypeId, int deviceRevision)
         {
-            this.mDeviceId = deviceId;
-            this.mDeviceTag = deviceTag;
-            this.mManufacturerId = manufacturerId;
-            this.mDeviceTypeId = deviceTypeId;
-            this.mDeviceRevision = deviceRevision;
+            this.DeviceId = deviceId;
+            this.DeviceTag = deviceTag;
+            this.ManufacturerId = manufacturerId;
+            this.DeviceTypeId = deviceTypeId;
+            this.DeviceRevision = deviceRevision;
         }
 
         #endregion
@@ -281,8 +281,7 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
         {
             string functionName = "GetXmlSchemaPath";
             Logger.LogInternalMessage(InternalLogCategory.Trace, "Function STARTED", this.LocalClassName, functionName);
-            string XmlSchemaPath = "";
-            XmlSchemaPath = Path.Combine(FA.CommonUtil.Utility.PathUtility.GetDtmWorksAppDataPath(), @"XMLSchemas\FDT\");
+            string XmlSchemaPath = Path.Combine(FA.CommonUtil.Utility.PathUtility.GetDtmWorksAppDataPath(), @"XMLSchemas\FDT\");
             Logger.LogInternalMessage(InternalLogCategory.Trace, "Returned XmlSchemaPath = " + XmlSchemaPath, this.LocalClassName, "GetXmlSchemaPath()");
             return XmlSchemaPath;
         }
@@ -1067,8 +1066,8 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             string functionName = "GetDeviceInformation";
             Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("IYDeviceAccess: Get Device Information: {0}", DtmSystemTag.ToString()), this.LocalClassName, functionName);
 
-            deviceTag = this.mDeviceTag;
-            deviceId = this.mDeviceId;
+            deviceTag = this.DeviceTag;
+            deviceId = this.DeviceId;
             Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("IYDeviceAccess - Returning DeviceTag: {0} DeviceId: {1}", deviceTag, deviceId), this.LocalClassName, functionName);
 
             return true;
@@ -1079,11 +1078,11 @@ namespace FA.Fdt1Impl.Environment.FrameObjectManagement
             string functionName = "GetDeviceTypeInformation";
             Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("IYDeviceAccess - Get Device Type Information: {0}", DtmSystemTag.ToString()), this.LocalClassName, functionName);
 
-            manufacturerId = this.mManufacturerId;
-            deviceTypeId = this.mDeviceTypeId;
-            deviceRevision = this.mDeviceRevision;
+            manufacturerId = this.ManufacturerId;
+            deviceTypeId = this.DeviceTypeId;
+            deviceRevision = this.DeviceRevision;
             Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("IYDeviceAccess - Returning ManufacturerId: {0} DeviceTypeId: {1} DeviceRevision: {2}", 
-                                                                                   this.mManufacturerId.ToString(), this.mDeviceTypeId.ToString(), this.mDeviceRevision.ToString()), this.LocalClassName, functionName);
+                                                                                   this.ManufacturerId.ToString(), this.DeviceTypeId.ToString(), this.DeviceRevision.ToString()), this.LocalClassName, functionName);
 
             Logger.LogInternalMessage(InternalLogCategory.Trace, string.Format("IYDeviceAccess - Returning ManufacturerId: {0} DeviceTypeId: {1} DeviceRevision: {2}", 
                                                                     manufacturerId.ToString(), deviceTypeId.ToString(), deviceRevision.ToString()), this.LocalClassName, functionName);
