@@ -165,7 +165,6 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
                     // Make the schema field as an optional parameter for scan request in DTM:CR_DTM-0600
                     Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Will use IFdtChannelScan (1.2.1)"), "SequenceManagement.ScanFdtSequence", "DoWork()");
                     var driverScanRequest = new FDTTopologyScanRequestSchema.FDT { ScanMode = new FDTTopologyScanRequestSchema.ScanMode { scanMode = FDTTopologyScanRequestSchema.ScanModeScanMode.address, busCategory = ProtocolId } };
-                    scanRequestXml = string.Empty;
 
                     scanRequestXml = Fdt1DataTypeUtility.SerializeToXml(driverScanRequest);
                     Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Serialized Request XML: {0}", scanRequestXml), "SequenceManagement.ScanFdtSequence", "DoWork()");
@@ -414,10 +413,10 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
             }
             
             var counter = 0;
-            string tmpRoot = string.Empty;
+            string previousRootElement = string.Empty;
             string rootElement = string.Empty;
-            decimal totalPercent = mAddressInfo.Count > 0 ? new decimal(20) / mAddressInfo.Count : new decimal(20);
-            decimal accumulatedPercent = new decimal(0);
+            decimal totalPercent = mAddressInfo.Count > 0 ? 20m / mAddressInfo.Count : 20m;
+            decimal accumulatedPercent = 0m;
             FA.FdtImpl.IFdt1Identification identificationsHandler = null;
             List<FADeviceScanInfoItem> identificationsItems = new List<FADeviceScanInfoItem>();
 
@@ -438,7 +437,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
     
                 // Convert to string once for each device
                 var response = identifications.ToString();
-                if (!rootElement.Equals(tmpRoot, StringComparison.OrdinalIgnoreCase))
+                if (!rootElement.Equals(previousRootElement, StringComparison.OrdinalIgnoreCase))
                 {
                     identificationsHandler = CommonUtility.Fdt1IdentificationFactory.CreateFdt1IdentHandler(rootElement);
                 }
@@ -483,7 +482,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
     
                 elementIndex += identifications.Descendants().Count();
                 counter++;
-                tmpRoot = rootElement;
+                previousRootElement = rootElement;
             }
             OnProgressEvent(string.Format(Resources.IDS_SCAN_PROGRESS_GET_ADD_INFO_COMPLETE), mTotalProgressPercent = 100);
             return identificationsItems;
@@ -527,15 +526,15 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
                     if (manufacturerId != null)
                     {
                         Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Manufacturer Id from transformed XML: {0}", manufacturerId.Value), "ScanFdtSequence", " BuildFdt121Identifications");
-                        int tempInt = 0;
-                        bool result = Int32.TryParse(manufacturerId.Value, out tempInt);
+                        int parsedManufacturerId = 0;
+                        bool result = Int32.TryParse(manufacturerId.Value, out parsedManufacturerId);
                         if (result == false)
                         {
                             scanInfoItem.ManufacturerName = manufacturerId.Value;
                         }
                         else
                         {
-                            scanInfoItem.ManufacturerId = tempInt.ToString();
+                            scanInfoItem.ManufacturerId = parsedManufacturerId.ToString();
                         }
                     }
 
@@ -735,8 +734,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
 
             try
             {
-                var doc = XDocument.Parse(xmlDocument);
-                return doc.Root;
+                return XDocument.Parse(xmlDocument).Root;
             }
             catch (Exception e)
             {
@@ -818,7 +816,7 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
 
         private void FillOutEmptyVMR(FADeviceScanInfoItem identItem, string protocolId)
         {
-            int tempInt = 0;
+            int parsedManufacturerId = 0;
             Guid protoId = new Guid(protocolId);
             try
             {
@@ -828,14 +826,14 @@ using Welbetor.ResourceLibrary.DTMWorks.Properties;
                 }
                 else if (!string.IsNullOrEmpty(identItem.ManufacturerId))
                 {
-                    Int32.TryParse(identItem.ManufacturerId, out tempInt);
-                    identItem.ManufacturerName = VMRUtility.GetVendorName(protoId, tempInt);
+                    Int32.TryParse(identItem.ManufacturerId, out parsedManufacturerId);
+                    identItem.ManufacturerName = VMRUtility.GetVendorName(protoId, parsedManufacturerId);
                     Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Manufacturer Name from VMR Utility: {0}", identItem.ManufacturerName), "FdtImpl.SequenceManagement.ScanFdtSequence", "FillOutEmptyVMR");
                 }
             }
             catch
             {
-                Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Vendor Id: {0}, Vendor Name: {1} were not parsed", tempInt, identItem.ManufacturerName), "FdtImpl.SequenceManagement.ScanFdtSequence", "FillOutEmptyVMR");
+                Logger.LogInternalMessage(InternalLogCategory.Action, string.Format("Vendor Id: {0}, Vendor Name: {1} were not parsed", parsedManufacturerId, identItem.ManufacturerName), "FdtImpl.SequenceManagement.ScanFdtSequence", "FillOutEmptyVMR");
             }
         }
         #endregion PrivateMethods

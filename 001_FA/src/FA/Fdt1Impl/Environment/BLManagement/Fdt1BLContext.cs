@@ -510,12 +510,12 @@ namespace FA.Fdt1Impl.Environment.BLManagement
                     fdt.FrameVersion = new DTMEnvironmentSchema.FrameVersion();
                     fdt.FrameVersion.FDTVersion = new DTMEnvironmentSchema.FDTVersion();
 
-                    fdt.FrameVersion.FDTVersion.major = new decimal(1);
-                    fdt.FrameVersion.FDTVersion.minor = new decimal(2);
+                    fdt.FrameVersion.FDTVersion.major = 1m;
+                    fdt.FrameVersion.FDTVersion.minor = 2m;
                     fdt.FrameVersion.FDTVersion.releaseSpecified = true;
-                    fdt.FrameVersion.FDTVersion.release = new decimal(1);
+                    fdt.FrameVersion.FDTVersion.release = 1m;
                     fdt.FrameVersion.FDTVersion.buildSpecified = true;
-                    fdt.FrameVersion.FDTVersion.build = new decimal(0);
+                    fdt.FrameVersion.FDTVersion.build = 0m;
 
                     string fdt2Xml = Fdt1DataTypeUtility.SerializeToXml(fdt);
 
