@@ -358,10 +358,10 @@ namespace FA.Fdt1Impl.SequenceManagement
                     {
                         foreach (var fxVersion in installedVersions)
                         {
-                            using (var v35Key = localMachineKey.OpenSubKey(fxVersion))
+                            using (var versionKey = localMachineKey.OpenSubKey(fxVersion))
                             if (fxVersion.StartsWith("v", StringComparison.InvariantCultureIgnoreCase))
                             {
-                                string version = (string)v35Key.GetValue("Version", "");
+                                string version = (string)versionKey.GetValue("Version", "");
                                 if (!string.IsNullOrEmpty(version))
                                 {
                                     if (version.StartsWith("2.0", StringComparison.InvariantCultureIgnoreCase) ||
