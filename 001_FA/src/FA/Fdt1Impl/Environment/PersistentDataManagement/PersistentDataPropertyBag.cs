@@ -154,18 +154,10 @@ namespace FA.Fdt1Impl.Environment.PersistentDataManagement
         /// </summary>
         public override List<PersistentDataItem> Serialize()
         {
-            byte[] buffer = null;
             List<PersistentDataItem> dataContent = new List<PersistentDataItem>();
 
-            try
-            {
-                //Serialize object data
-                buffer = SerializationHelper.SerializeObjectToByteStream(typeof(List<PropertyDataItem>), this.mDataContent);
-            }
-            catch (Exception)
-            {
-                throw;
-            }
+            //Serialize object data
+            byte[] buffer = SerializationHelper.SerializeObjectToByteStream(typeof(List<PropertyDataItem>), this.mDataContent);
 
             dataContent.Add(new PersistentDataItem(System.Guid.NewGuid().ToString(), buffer, PersistentDataItemType.String, this.DataState));
 
